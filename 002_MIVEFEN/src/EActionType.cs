@@ -1,0 +1,13 @@
+/// <summary>
+/// Button action kinds.
+/// </summary>
+public enum EActionType
+{
+	none,
+	openID,
+	openIDPopup,
+	closeIDpopup,
+	off,
+	on,
+	toggle
+}

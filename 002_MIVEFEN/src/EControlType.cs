@@ -1,0 +1,9 @@
+/// <summary>
+/// Kind of UI control.
+/// </summary>
+public enum EControlType
+{
+	none,
+	button,
+	listButton	
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Easing curve choice.
+/// </summary>
+public enum EEasingType
+{
+	none,
+	CubicEaseOut,
+	QuintEaseInOut,
+	QuadEaseInOut
+}

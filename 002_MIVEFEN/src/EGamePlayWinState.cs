@@ -1,0 +1,9 @@
+/// <summary>
+/// Result of a gameplay step; continuePlay means undecided.
+/// </summary>
+public enum EGamePlayWinState
+{
+	continuePlay,
+	won,
+	lost
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Item categories.
+/// </summary>
+public enum EItemType
+{
+	none,
+	water,
+	vipCard,
+	ball
+}

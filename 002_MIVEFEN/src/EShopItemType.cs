@@ -1,0 +1,9 @@
+/// <summary>
+/// Shop item kinds.
+/// </summary>
+public enum EShopItemType
+{
+	none,
+	shopItemVipCard,
+	shopItemWater
+}

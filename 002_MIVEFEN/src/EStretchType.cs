@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Stretch mode.
+/// </summary>
+public enum EStretchType
+{
+	none,
+	stretchY
+}

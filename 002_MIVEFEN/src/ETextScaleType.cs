@@ -1,0 +1,10 @@
+/// <summary>
+/// Text scaling axes.
+/// </summary>
+public enum ETextScaleType
+{
+	none,
+	scaleX,
+	scaleY,
+	scaleXY
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Float alignment.
+/// </summary>
+public enum EfloatType
+{
+	none,
+	floatLeft,
+	floatRight
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// List orientation.
+/// </summary>
+public enum ElistType
+{
+	vertical,
+	horizontal
+}

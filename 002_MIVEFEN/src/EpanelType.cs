@@ -1,0 +1,10 @@
+/// <summary>
+/// Panel kinds.
+/// </summary>
+public enum EpanelType
+{
+	text,
+	button,
+	belkaDuza,
+	belkaMala
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Screen size presets.
+/// </summary>
+public enum EscreenSize
+{
+	home,
+	play,
+	shop,
+	player,
+	settings,
+	popup
+}

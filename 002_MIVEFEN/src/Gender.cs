@@ -1,0 +1,8 @@
+/// <summary>
+/// Player gender.
+/// </summary>
+public enum Gender
+{
+	Male,
+	Female
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives click events.
+/// </summary>
+public interface IClickable 
+{
+	void OnClick();
+}

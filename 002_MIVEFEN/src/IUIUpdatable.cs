@@ -1,0 +1,7 @@
+/// <summary>
+/// Refreshes its UI on demand.
+/// </summary>
+public interface IUIUpdatable
+{
+	void UpdateUI();
+}

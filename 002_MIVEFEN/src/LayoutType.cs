@@ -1,0 +1,8 @@
+/// <summary>
+/// Layout direction.
+/// </summary>
+public enum LayoutType
+{
+	horizontal,
+	vertical
+}

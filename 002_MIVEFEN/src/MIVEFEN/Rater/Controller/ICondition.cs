@@ -1,0 +1,11 @@
+namespace MIVEFEN.Rater.Controller
+{
+	/// <summary>
+	/// A check that gates the rating prompt.
+	/// </summary>
+	public interface ICondition 
+	{
+		bool IsSatisfied();
+		string GetDebugString();
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Movement path type.
+/// </summary>
+public enum MovementType
+{
+	none,
+	vertical,
+	horisontal,
+	circle
+}

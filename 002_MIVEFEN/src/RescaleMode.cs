@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Which dimension changes when rescaling.
+/// </summary>
+public enum RescaleMode
+{
+	changeWidth,
+	changeHeight
+}

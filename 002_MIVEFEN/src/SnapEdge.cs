@@ -1,0 +1,9 @@
+/// <summary>
+/// Serializable edge to snap to.
+/// </summary>
+[System.Serializable]
+public enum SnapEdge 
+{
+    Left,
+    Right
+}

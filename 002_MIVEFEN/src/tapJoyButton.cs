@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Shop button with no behavior beyond ShopBuyButton.
+/// </summary>
+public class tapJoyButton : ShopBuyButton {
+
+}
