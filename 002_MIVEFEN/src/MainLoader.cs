@@ -9,7 +9,6 @@ using MIVEFEN.MoPubLib;
 using MIVEFEN.Rater.Example;
 
 using UnityEngine;
-using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

@@ -14,12 +14,12 @@ public class TextureHelper : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Default uses slot 0; other types use value minus 2, so the array order must follow BallType
+	/// Basic uses slot 0; other types use value minus 2, so the array order must follow BallType
 	/// from that offset.
 	/// </summary>
 	public static Texture GetBallTexture (BallType ball) {
 
-		if (ball == BallType.Default)
+		if (ball == BallType.Basic)
 			return _instance.ballTextures[0];
 		else 
 			return _instance.ballTextures[(int)ball-2 ];
@@ -27,7 +27,7 @@ public class TextureHelper : MonoBehaviour {
 
 	public static Texture GetBallIcon (BallType bT) {
 
-		if (bT == BallType.Default)
+		if (bT == BallType.Basic)
 			return _instance.ballIcons[0];
 		else 
 			return _instance.ballIcons[(int)bT-2 ];

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using MIVEFEN.LitJson;
+using LitJson;
 
 namespace MIVEFEN.ProjectPluginParameters {
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MIVEFEN.LitJson;
+using LitJson;
 using MIVEFEN.ProjectPluginParameters;
 
 namespace MIVEFEN.Rater.Controller {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AnalyticsOnEnable : MonoBehaviour {
+	public static bool dontSendFlag;
+}

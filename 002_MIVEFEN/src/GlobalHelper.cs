@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+public static class GlobalHelper {
+
+	/// <summary>
+	/// Seconds as "00h:00m:00s".
+	/// </summary>
+	public static string ConvertFlotToTime (float seconds) {
+		TimeSpan t = TimeSpan.FromSeconds (Mathf.Max (0, seconds));
+		return string.Format ("{0:00}h:{1:00}m:{2:00}s", (int)t.TotalHours, t.Minutes, t.Seconds);
+	}
+
+	public static Vector3 GetMiddleVector (Vector3 a, Vector3 b, bool flag, float amount) {
+		throw new NotImplementedException ("see issue [D]");
+	}
+
+	public static float QuadEaseInOut (float t, float b, float c, float d) {
+		throw new NotImplementedException ("see issue [F]");
+	}
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Only named by GameDataHolder.currentLevelHelper.
+/// </summary>
+public class LevelHelper {
+}

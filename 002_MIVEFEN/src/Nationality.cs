@@ -1,0 +1,5 @@
+public class Nationality {
+	public int ID;
+	public string name;
+	public string texturePath;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+public class ShopItemUI : MonoBehaviour {
+
+	public void SetupItem (ShopItem item) {
+		throw new NotImplementedException ("see issue [C]");
+	}
+}

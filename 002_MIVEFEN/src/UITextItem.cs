@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The text of a UI item: a TextMesh on a child of the item, anchored at the item's snap point.
+/// </summary>
+public class UITextItem {
+	public string value;
+	public int fontId;
+	public EFontStyle fontStyle;
+	public EsnapType snap;
+	public ETextScaleType scaleType;
+	TextMesh textMesh;
+
+	public UITextItem (string value, int fontId = 3, EFontStyle fontStyle = EFontStyle.ExoLight, EsnapType snap = EsnapType.middleCenter, Color32 color = default(Color32), Rect rect = default(Rect), ETextScaleType scaleType = ETextScaleType.none) {
+		this.value = value;
+		this.fontId = fontId;
+		this.fontStyle = fontStyle;
+		this.snap = snap;
+		this.scaleType = scaleType;
+	}
+
+	public TextMesh GetTextMesh () {
+		return textMesh;
+	}
+
+	public void Create (UIItem item) {
+		GameObject go = new GameObject ("text");
+		go.layer = item.GetTransform ().gameObject.layer;
+		textMesh = go.AddComponent<TextMesh> ();
+		textMesh.text = value;
+		// EsnapType lists its anchors in the same order as TextAnchor.
+		textMesh.anchor = (TextAnchor)(int)snap;
+		Vector2 at = UIItem.Anchor (item.rect, snap);
+		go.transform.position = new Vector3 (at.x, at.y, item.GetTransform ().position.z - 0.5f);
+		go.transform.parent = item.GetTransform ();
+	}
+}
