@@ -13,9 +13,16 @@ namespace PlayerStandIn
 		}
 
 		/// <summary>
-		/// Scene 0: the start-up objects.
+		/// Scene 0: the loading screen, then the start-up objects (whose Awake uses the loader).
 		/// </summary>
 		static void LoaderScene () {
+			Loader loader = new GameObject ("Loader").AddComponent<Loader> ();
+			loader.screen = new GameObject ("LoadingScreen");
+			loader.screen.transform.parent = loader.transform;
+			GameObject text = new GameObject ("LoadingText");
+			text.transform.parent = loader.screen.transform;
+			loader.loadingText = text.AddComponent<TextMesh> ();
+
 			GameObject main = new GameObject ("MainLoader");
 			main.AddComponent<MainLoader> ();
 			main.AddComponent<Nationalities> ();
