@@ -19,7 +19,7 @@ public class SoundControler {
 	}
 
 	/// <summary>
-	/// owner runs the coroutines of delayed sounds.
+	/// owner is the object whose coroutines play the sounds that wait.
 	/// </summary>
 	public void Init (MonoBehaviour owner) {
 		this.owner = owner;

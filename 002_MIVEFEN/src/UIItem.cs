@@ -14,7 +14,6 @@ public class UIItem {
 	string name;
 	public int parentID;
 	bool enabledBack;
-	public int linkedID;
 	EsnapType transformType;
 	EsnapType posType;
 	Vector3 position;
@@ -25,11 +24,9 @@ public class UIItem {
 	bool autoResize;
 	string texturePath;
 	Texture texture;
-	public ETextureStyle textureStyle;
 	ELayuotChildren childLayout;
 	UITextItem text;
 	UIAction action;
-	public UIAction[] actionList;
 	bool hidden;
 
 	public Rect rect;
@@ -47,7 +44,6 @@ public class UIItem {
 		name = _name;
 		parentID = _parrentID;
 		enabledBack = _enebledBack;
-		linkedID = _parnetFrequency;
 		transformType = _transformType;
 		posType = _posType;
 		position = _position;
@@ -58,11 +54,9 @@ public class UIItem {
 		autoResize = _haveAutoResize;
 		texturePath = _backTexture;
 		texture = _texture;
-		textureStyle = _crop;
 		childLayout = _elementAligmnet;
 		text = _text;
 		action = _actions;
-		actionList = _actionList;
 		hidden = _hidden;
 	}
 
@@ -76,10 +70,6 @@ public class UIItem {
 
 	public UITextItem GetText () {
 		return text;
-	}
-
-	public UIAction GetAction () {
-		return action;
 	}
 
 	/// <summary>

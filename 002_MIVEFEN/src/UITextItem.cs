@@ -5,18 +5,12 @@ using UnityEngine;
 /// </summary>
 public class UITextItem {
 	public string value;
-	public int fontId;
-	public EFontStyle fontStyle;
 	public EsnapType snap;
-	public ETextScaleType scaleType;
 	TextMesh textMesh;
 
 	public UITextItem (string value, int fontId = 3, EFontStyle fontStyle = EFontStyle.ExoLight, EsnapType snap = EsnapType.middleCenter, Color32 color = default(Color32), Rect rect = default(Rect), ETextScaleType scaleType = ETextScaleType.none) {
 		this.value = value;
-		this.fontId = fontId;
-		this.fontStyle = fontStyle;
 		this.snap = snap;
-		this.scaleType = scaleType;
 	}
 
 	public TextMesh GetTextMesh () {
