@@ -5,12 +5,10 @@ using UnityEngine;
 /// </summary>
 public class GamePlayController : MonoBehaviour {
 	public static bool inputEnabled;
-	public static GamePlayController instance;
 
 	MainLoader mainLoader;
 
 	public void Init (MainLoader m) {
-		instance = this;
 		mainLoader = m;
 	}
 }
