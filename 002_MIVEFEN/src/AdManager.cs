@@ -24,6 +24,22 @@ public class AdManager {
 	public void Init () {
 		MoPub.RequestInterstitialAd (interstitialAdUnit);
 		MoPub.RequestRewardedVideo (rewardedVideoAdUnit);
+		PopupHelper.ePopupHelper_RewardAd += ShowRewardedVideo;
+		MoPubManager.onRewardedVideoReceivedRewardEvent += RewardedVideoWatched;
+	}
+
+	void ShowRewardedVideo () {
+		MoPub.ShowRewardedVideo (rewardedVideoAdUnit);
+	}
+
+	/// <summary>
+	/// The 2 water bottles that PopupHelper.MopubRewardedVideo offers, then the next video.
+	/// </summary>
+	void RewardedVideoWatched (string adUnitId) {
+		PlayerDataHolder.instance.ChangeGlobalScores (0, 2);
+		PlayerInfoController.UpdateAll ();
+		PopupHelper.MoPubThanks ();
+		MoPub.RequestRewardedVideo (rewardedVideoAdUnit);
 	}
 
 	/// <summary>

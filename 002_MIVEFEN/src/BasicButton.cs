@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +13,16 @@ public class BasicButton : AbstractButton {
 	public GameObject prevPage;
 
 	public override void OnClick () {
-		throw new NotImplementedException ("see issue [C]");
+		Open (targetPage, pageGroupID);
+		if (prevPage)
+			targetPage.GetComponent<PageController> ().prevPage = prevPage;
+		PlayerInfoController.UpdateAll ();
+	}
+
+	public static void Open (GameObject page, int group) {
+		if (activePages [group] && activePages [group] != page)
+			activePages [group].SetActive (false);
+		page.SetActive (true);
+		activePages [group] = page;
 	}
 }

@@ -999,7 +999,7 @@ public class ChallengeListUI : UIControl {
 		int costValueY = loader.playerDataHolder.globalScore;
 		
 		// lock level for globalScore //
-		if(l.requiredPoints > costValueY) {
+		if(l.isLockedByPoints && l.requiredPoints > costValueY) {
 			LockLevelButton(l, levelPointer, false, true, false);
 			hasLevelLock = true;
 		}

@@ -17,8 +17,8 @@ public class ShopUIController : MonoBehaviour {
 
 	void Start () {
 		instance = this;
-		// Page slot 1 is the first shop page, filled as soon as the shop loads.
-		BasicButton.activePages[1] = shopPages[0];
+		// Page slot 1 is the shop page that Init shows, filled as soon as the shop loads.
+		BasicButton.activePages[1] = shopPages[shopActivePage];
 	}
 
 	public void Init()

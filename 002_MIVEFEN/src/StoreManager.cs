@@ -23,6 +23,8 @@ public static class StoreManager {
 				Unibiller.onBillerReady += onBillerReady;
 				Unibiller.onTransactionsRestored += onTransactionsRestored;
 				Unibiller.onPurchaseComplete += onPurchased;
+				Unibiller.onPurchaseCancelled += onCancelled;
+				Unibiller.onPurchaseFailed += onFailed;
 				isListening = true;
 			}
 			Unibiller.Initialise( null );

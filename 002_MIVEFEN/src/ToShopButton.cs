@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +7,7 @@ public class ToShopButton : BasicButton {
 	public GameObject shopPage;
 
 	public override void OnClick () {
-		throw new NotImplementedException ("see issue [C]");
+		Open (shopPage, 1);
+		base.OnClick ();
 	}
 }

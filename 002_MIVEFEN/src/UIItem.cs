@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One piece of the built UI: a GameObject on layer 14 sized in pixels (1 unit = 1 pixel of the
-/// UI camera, origin at the screen's lower left). Its size is _size, or _persent of its container
+/// UI camera, origin at the screen's lower left, where the items' root sits). Its size is _size, or _persent of its container
 /// ("W%,H%", or "W,H" in pixels). It is placed by snapping its _posType anchor onto the
 /// _transformType anchor of its container, or of the item _pareID when given, then moved by
 /// _position. With _enebledBack it gets a background: the _backTexture quad with a collider.
@@ -112,7 +112,7 @@ public class UIItem {
 		go.layer = 14;
 		itemTransform = go.transform;
 		float z = (container != null ? container.itemTransform.position.z : root.position.z) + position.z;
-		itemTransform.position = new Vector3 (rect.center.x, rect.center.y, z);
+		itemTransform.position = new Vector3 (root.position.x + rect.center.x, root.position.y + rect.center.y, z);
 		itemTransform.rotation = Quaternion.AngleAxis (rotation, Vector3.forward);
 		if (enabledBack) {
 			// The background is a unit quad scaled to the item's size, so its collider covers it.
@@ -122,6 +122,8 @@ public class UIItem {
 			back.material = new Material (Shader.Find ("Unlit/Transparent"));
 			back.material.mainTexture = texture != null ? texture : Resources.Load ("Textures/" + texturePath, typeof(Texture2D)) as Texture;
 		}
+		if (action != null)
+			go.AddComponent<UIActionButton> ().action = action;
 		itemTransform.parent = container != null ? container.itemTransform : root;
 		if (text != null)
 			text.Create (this);

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Per-scene singleton that builds and keeps the UI items by id, under its own orthographic UI
-/// camera where 1 unit is 1 pixel and (0,0) is the screen's lower left. An id used again points
+/// camera where 1 unit is 1 pixel. Item rects count pixels from the screen's lower left; the root
+/// sits there, so the camera looks at (0,0) as the scene's UI cameras do. An id used again points
 /// at the newest item.
 /// </summary>
 public class UIItemsController : MonoBehaviour {
@@ -21,9 +22,10 @@ public class UIItemsController : MonoBehaviour {
 	}
 
 	void Awake () {
+		transform.position = new Vector3 (-Screen.width / 2f, -Screen.height / 2f, 0);
 		GameObject cam = new GameObject ("UIItemsCamera");
 		cam.transform.parent = transform;
-		cam.transform.position = new Vector3 (Screen.width / 2f, Screen.height / 2f, -100);
+		cam.transform.position = new Vector3 (0, 0, -100);
 		uiCamera = cam.AddComponent<Camera> ();
 		uiCamera.orthographic = true;
 		uiCamera.orthographicSize = Screen.height / 2f;

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -17,11 +18,30 @@ public class UIItemsUpdater : MonoBehaviour {
 
 	public void FirstRunUpdate () {
 		BuildMenu ();
+		StartCoroutine (JoinChallengesPage (false));
 	}
 
 	void OnLevelWasLoaded (int level) {
-		if (level == 6)
+		if (level == 6) {
 			BuildMenu ();
+			StartCoroutine (JoinChallengesPage (true));
+		}
+	}
+
+	/// <summary>
+	/// The items are the content of the menu's challenges page, so they show and hide with it.
+	/// Back from a level, the menu opens on that page.
+	/// </summary>
+	IEnumerator JoinChallengesPage (bool open) {
+		GameObject menu;
+		while ((menu = GameObject.Find ("Menu")) == null)
+			yield return null;
+		GameObject page = menu.transform.Find ("ChallengesPage").gameObject;
+		UIItemsController.Instance.transform.parent = page.transform;
+		if (open) {
+			BasicButton.activePages [0] = GameObject.Find ("PlayMenu");
+			BasicButton.Open (page, 0);
+		}
 	}
 
 	/// <summary>

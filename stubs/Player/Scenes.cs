@@ -26,17 +26,160 @@ namespace PlayerStandIn
 			GameObject main = new GameObject ("MainLoader");
 			main.AddComponent<MainLoader> ();
 			main.AddComponent<Nationalities> ();
+
+			PopupHelper popups = new GameObject ("PopupHelper").AddComponent<PopupHelper> ();
+			popups.popupBase = Prefab ("popups/PopupBase", () => Popup ("PopupBase", 2, false));
+			popups.popupInfo = Prefab ("popups/PopupInfo", () => Popup ("PopupInfo", 1, false));
+			popups.inHouse1 = Prefab ("popups/InHouse1", () => Popup ("InHouse1", 1, true));
+			popups.inHouse2 = Prefab ("popups/InHouse2", () => Popup ("InHouse2", 2, true));
+			popups.waterImage = new Texture2D (1, 1) { name = "water" };
+			popups.vipImage = new Texture2D (1, 1) { name = "vip" };
+			popups.waterVipImage = new Texture2D (1, 1) { name = "waterVip" };
 		}
 
 		/// <summary>
-		/// Scene 6: the menu. Its UI camera sees the UI items' space, 1 unit a pixel.
+		/// A popup in front of the menu, seen by the PopupCamera: its text, and buttons tagged
+		/// popupBtn1/2; the in-house ones have an image and a ToShopButton that their code aims.
+		/// </summary>
+		static GameObject Popup (string name, int buttons, bool inHouse) {
+			GameObject root = Node (name, null, 0, 0, -5);
+			PopupController pc = root.AddComponent<PopupController> ();
+			pc.popupText = Label ("Text", root.transform, 0, 150);
+			for (int i = 1; i <= buttons; i++) {
+				GameObject b = Box ("Button" + i, root.transform, buttons == 1 ? 0 : i * 400 - 600, -150, 350, 120);
+				b.tag = "popupBtn" + i;
+				if (i == 1)
+					pc.button1text = Label ("Text", b.transform, 0, 0);
+				else
+					pc.button2text = Label ("Text", b.transform, 0, 0);
+			}
+			if (inHouse) {
+				pc.image = Node ("Image", root.transform, 0, 400, -5).AddComponent<MeshRenderer> ();
+				pc.image.material = new Material (Shader.Find ("Unlit/Transparent"));
+				Node ("ToShop", root.transform, 0, 0, -5).AddComponent<ToShopButton> ();
+			}
+			return root;
+		}
+
+		/// <summary>
+		/// Scene 6: the menu. Its cameras look at (0,0), where the UI items are centred, 1 unit a
+		/// pixel. The top bar (counters, name, page buttons) stays; below it one page of group 0
+		/// shows: PlayMenu, the challenges page (the UI items join it) or the shop, whose own pages
+		/// (group 1) hold the shop items.
 		/// </summary>
 		static void MenuScene () {
 			Camera ui = NewCamera ("UICamera", "UICamera", true);
-			ui.transform.position = new Vector3 (Screen.width / 2f, Screen.height / 2f, -100);
+			ui.transform.position = new Vector3 (0, 0, -10);
 			ui.orthographicSize = Screen.height / 2f;
-			NewCamera ("PopupCamera", "PopupCamera", true).orthographicSize = Screen.height / 2f;
+			Camera popup = NewCamera ("PopupCamera", "PopupCamera", true);
+			popup.transform.position = new Vector3 (0, 0, -10);
+			popup.orthographicSize = Screen.height / 2f;
 			NewCamera ("MainCamera", "MainCamera", false).transform.position = new Vector3 (0, 1, -10);
+
+			GameObject menu = new GameObject ("Menu");
+			menu.AddComponent<MainMenuController> ();
+			ShopUIController shop = menu.AddComponent<ShopUIController> ();
+			Transform bar = Node ("TopBar", menu.transform, 0, 860, -1).transform;
+			PlayerInfoController info = bar.gameObject.AddComponent<PlayerInfoController> ();
+			info.vipCountText = Label ("VipCount", bar, -450, 60);
+			info.waterCountText = Label ("WaterCount", bar, -300, 60);
+			info.cupCountText = Label ("CupCount", bar, -150, 60);
+			Label ("PlayerName", bar, 300, 60).gameObject.AddComponent<PlayerNameHelper> ();
+
+			GameObject play = Page ("PlayMenu", menu.transform, null);
+			GameObject challenges = Page ("ChallengesPage", menu.transform, play);
+			GameObject shopMain = Page ("ShopMain", menu.transform, play);
+			shopMain.AddComponent<ShopEnableDisable> ();
+			MenuButton<BasicButton> ("ChallengesButton", play.transform, 0, 0, "Challenges", challenges, 0);
+			MenuButton<BasicButton> ("PlayButton", bar, -300, -100, "Play", play, 0).gameObject.AddComponent<MainMenuButtonHelper> ();
+
+			shop.shopMainPage = shopMain;
+			shop.shopPages = new GameObject[3];
+			for (int i = 0; i < 3; i++) {
+				shop.shopPages [i] = Box ("ShopPage" + i, shopMain.transform, 0, 0, 100000, 800);
+				shop.shopPages [i].AddComponent<PaneSwipeNew> ();
+			}
+			shop.shopItemPrefab = Prefab ("shop/ShopItem", () => ShopItem ("ShopItem"));
+			shop.freeItemAdColonyPrefab = Prefab ("shop/FreeItem", () => ShopItem ("FreeItem"));
+			MenuButton<BasicButton> ("FreeTab", shopMain.transform, -350, 550, "Free", shop.shopPages [0], 1);
+			shop.toVipPage = MenuButton<ToShopButton> ("VipTab", shopMain.transform, 0, 550, "VIP", shopMain, 0);
+			shop.toVipPage.shopPage = shop.shopPages [1];
+			MenuButton<BasicButton> ("WaterTab", shopMain.transform, 350, 550, "Water", shop.shopPages [2], 1);
+			ToShopButton toShop = MenuButton<ToShopButton> ("ShopButton", bar, 0, -100, "Shop", shopMain, 0);
+			toShop.shopPage = shop.shopPages [2];
+			toShop.gameObject.AddComponent<MainMenuButtonHelper> ();
+
+			Font inactive = new Font { name = "MenuFont", material = new Material (Shader.Find ("Text/Inactive")) };
+			Font active = new Font { name = "MenuFontActive", material = new Material (Shader.Find ("Text/Active")) };
+			foreach (MainMenuButtonHelper h in menu.GetComponentsInChildren<MainMenuButtonHelper> ()) {
+				h.inactiveFont = inactive;
+				h.activeFont = active;
+				h.thisText = h.GetComponentInChildren<TextMesh> ();
+			}
+			challenges.SetActive (false);
+			shopMain.SetActive (false);
+		}
+
+		static GameObject Page (string name, Transform parent, GameObject prev) {
+			GameObject page = Node (name, parent, 0, 0, -1);
+			page.AddComponent<PageController> ().prevPage = prev;
+			return page;
+		}
+
+		static T MenuButton<T> (string name, Transform parent, float x, float y, string text, GameObject target, int group) where T : BasicButton {
+			GameObject go = Box (name, parent, x, y, 300, 120);
+			Label ("Text", go.transform, 0, 0).text = text;
+			T b = go.AddComponent<T> ();
+			b.targetPage = target;
+			b.pageGroupID = group;
+			return b;
+		}
+
+		/// <summary>
+		/// A shop item: the item itself is its buy button.
+		/// </summary>
+		static GameObject ShopItem (string name) {
+			GameObject item = Box (name, null, 0, 0, 500, 700);
+			ShopItemUI ui = item.AddComponent<ShopItemUI> ();
+			item.AddComponent<ShopBuyButton> ();
+			ui.nameText = Label ("Name", item.transform, 0, 250);
+			ui.countText = Label ("Count", item.transform, 0, 150);
+			ui.priceText = Label ("Price", item.transform, 0, -250);
+			ui.icon = Node ("Icon", item.transform, 0, -50, 0).AddComponent<MeshRenderer> ();
+			ui.icon.material = new Material (Shader.Find ("Unlit/Transparent"));
+			return item;
+		}
+
+		static GameObject Prefab (string path, System.Func<GameObject> build) {
+			Host.RegisterPrefab (path, build);
+			return Resources.Load<GameObject> (path);
+		}
+
+		/// <summary>
+		/// An empty object on the UI layer, at x, y from its parent, z in the world.
+		/// </summary>
+		static GameObject Node (string name, Transform parent, float x, float y, float z) {
+			GameObject go = new GameObject (name);
+			go.layer = 14;
+			Vector3 at = parent != null ? parent.position : Vector3.zero;
+			go.transform.position = new Vector3 (at.x + x, at.y + y, z);
+			go.transform.parent = parent;
+			return go;
+		}
+
+		/// <summary>
+		/// A tappable object: a w by h collider.
+		/// </summary>
+		static GameObject Box (string name, Transform parent, float x, float y, float w, float h) {
+			GameObject go = Node (name, parent, x, y, parent != null ? parent.position.z : -1);
+			go.AddComponent<BoxCollider> ().size = new Vector3 (w, h, 1);
+			return go;
+		}
+
+		static TextMesh Label (string name, Transform parent, float x, float y) {
+			GameObject go = Node (name, parent, x, y, parent.position.z);
+			go.AddComponent<MeshRenderer> ();
+			return go.AddComponent<TextMesh> ();
 		}
 
 		static Camera NewCamera (string name, string tag, bool orthographic) {

@@ -8,6 +8,9 @@ namespace MIVEFEN.MoPubLib {
 	public static class MoPubManager {
 		public static event Action<string> onInterstitialFailedEvent;
 		public static event Action<string> onRewardedVideoFailedEvent;
+#pragma warning disable 0067 // no video ever plays here; declared so the game can subscribe
+		public static event Action<string> onRewardedVideoReceivedRewardEvent;
+#pragma warning restore 0067
 
 		internal static void InterstitialFailed( string adUnitId ) {
 			if( onInterstitialFailedEvent != null ) onInterstitialFailedEvent( adUnitId );

@@ -22,7 +22,7 @@ namespace Game.Tests
 			Assert.Equal (new Rect (290, 1670, 200, 50), ui.GetUIItem (2).rect);
 			Assert.Equal (new Rect (490, 1690, 20, 30), ui.GetUIItem ("label").rect);
 			Transform button = ui.GetUIItem (2).GetTransform ();
-			Assert.Equal (new Vector3 (390, 1695, 1), button.position);
+			Assert.Equal (new Vector3 (390 - 540, 1695 - 960, 1), button.position);
 			Assert.Equal (new Vector3 (200, 50, 1), button.lossyScale);
 			Assert.Equal (14, button.gameObject.layer);
 			Assert.Equal ("button_green", button.renderer.material.mainTexture.name);
