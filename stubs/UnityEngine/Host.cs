@@ -98,8 +98,8 @@ namespace UnityStandIn {
 			MouseUp(x2, y2);
 			Frame();
 		}
-		// The key is held for this one frame and released on the next.
-		public static void Key(KeyCode key) { keyQueue.Add(key); Frame(); }
+		// The key is held for one frame and released on the next.
+		public static void Key(KeyCode key) { keyQueue.Add(key); Frame(); Frame(); }
 
 		// Scene and prefab registrations and ResourcesFolder are kept; everything loaded or running is dropped.
 		public static void Reset() {

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Reflection;
 using PlayerStandIn;
 using UnityEngine;
 using UnityStandIn;
@@ -17,11 +20,40 @@ namespace Game.Tests
 		/// </summary>
 		public static void Start (string prefs = null) {
 			Host.Reset ();
+			FreshStatics (typeof(MainLoader).Assembly, typeof(Unibiller).Assembly);
 			if (prefs != null)
 				Host.LoadPrefs (prefs);
 			Scenes.Register ();
 			Host.Boot (0);
 			Host.Run (1);
+		}
+
+		static Dictionary<FieldInfo, object> startValues;
+
+		/// <summary>
+		/// Gives the static fields of every class their start values, as a new process would: the
+		/// values seen before the first launch, with collections emptied.
+		/// </summary>
+		static void FreshStatics (params Assembly[] assemblies) {
+			if (startValues == null) {
+				startValues = new Dictionary<FieldInfo, object> ();
+				foreach (Assembly a in assemblies)
+					foreach (Type t in a.GetTypes ())
+						if (!t.IsGenericTypeDefinition)
+							foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+								if (!f.IsLiteral)
+									startValues [f] = f.GetValue (null);
+			}
+			foreach (KeyValuePair<FieldInfo, object> v in startValues) {
+				if (v.Value is Array)
+					Array.Clear ((Array)v.Value);
+				else if (v.Value is IList)
+					((IList)v.Value).Clear ();
+				else if (v.Value is IDictionary)
+					((IDictionary)v.Value).Clear ();
+				if (!v.Key.IsInitOnly)
+					v.Key.SetValue (null, v.Value);
+			}
 		}
 
 		/// <summary>
@@ -31,6 +63,29 @@ namespace Game.Tests
 			Stopwatch clock = Stopwatch.StartNew ();
 			while (Loader.instance.screen.activeSelf && clock.Elapsed < TimeSpan.FromSeconds (15))
 				Host.Run (0.5f);
+		}
+
+		/// <summary>
+		/// Taps the Challenges button in the middle of the menu's PlayMenu page.
+		/// </summary>
+		public static void OpenChallenges () {
+			Host.Tap (540, 960);
+		}
+
+		/// <summary>
+		/// Taps the middle of a UI item; its rect is in screen pixels.
+		/// </summary>
+		public static void TapItem (int id) {
+			Rect r = UIItemsController.Instance.GetUIItem (id).rect;
+			Host.Tap (r.center.x, r.center.y);
+		}
+
+		/// <summary>
+		/// Taps button 1 or 2 of the open popup (a popup of one button has it in the middle).
+		/// </summary>
+		public static void TapPopup (int button, int buttons = 2) {
+			Host.Tap (buttons == 1 ? 540 : 400 * button - 60, 810);
+			Host.Frame ();
 		}
 
 		public static Level Challenge (int id) {

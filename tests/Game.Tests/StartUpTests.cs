@@ -24,6 +24,7 @@ namespace Game.Tests
 			Assert.Equal (1, PlayerPrefs.GetInt ("FirstLaunchAfterUpdate"));
 			Assert.Equal ("Player", PlayerDataHolder.instance.player.playerName);
 			Assert.Equal ("Australia", PlayerDataHolder.instance.player.nationality.name);
+			Game.OpenChallenges ();
 			string screen = Host.Describe ();
 			Assert.Contains ("mainMenuBelka", screen);
 			Assert.Equal (3, screen.Split ('\n').Count (l => l.Contains ("Progress: \\n0%")));
@@ -48,6 +49,8 @@ namespace Game.Tests
 				Assert.Equal ("Kick", GameDataHolder.instance.GetText (0));
 				Assert.Equal ("Renamed", Game.Challenge (1).GetName ());
 				Assert.Equal (3, Game.Challenge (0).scoreTrophies);
+				Game.RunUntilLoaded ();
+				Game.OpenChallenges ();
 				Assert.Contains ("Progress: \\n33%", Host.Describe ());
 				// The name item of the first category's second level: 3500, 4 ids for the category, 21 a level, then +15.
 				Assert.Equal ("2 Renamed", UIItemsController.Instance.GetUIItem (3540).GetText ().GetTextMesh ().text);
