@@ -71,6 +71,8 @@ public class MainLoader : MonoBehaviour
 
 		StoreManager.Init ();
 
+		RatingManager.Init ();
+
 		AdManager.Instance.Init ();
 
 		ScreenHelper.SetupOrientation();

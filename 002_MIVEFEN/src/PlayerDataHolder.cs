@@ -113,7 +113,7 @@ public class PlayerDataHolder : MonoBehaviour {
 		dat.waterBottles = waterBottles;
 		mainLoader.playerPrefsController.SaveGameData(dat);
 
-		RatingManager.ShouldShow();
+		if (RatingManager.ShouldShow()) RatingPopup.Create();
 	}
 
 	public int ChangeBalls(BallType ballID, int quantity = 0)

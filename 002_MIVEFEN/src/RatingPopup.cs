@@ -14,6 +14,7 @@ using UnityEngine;
 
 	 public static void Create ()
 	 {
+		Instantiate (Resources.Load (prefabPath));
 	}
 
 		void Awake() {

@@ -22,6 +22,7 @@ public class UIItemsUpdater : MonoBehaviour {
 	void OnLevelWasLoaded (int level) {
 		if (level == 6)
 			BuildMenu ();
+		if (level == 6) MIVEFEN.Rater.Example.RaterExample.instance.ShowRater ();
 	}
 
 	/// <summary>

@@ -38,6 +38,7 @@ namespace MIVEFEN.Rater.Example {
 
         private void ReportToAnalytics(string category, string action)
         {
+            AnalGooglePlug.SendEventtoGoogle(category, action, string.Empty, 0);
         }
 
     }

@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using MIVEFEN.Rater.Controller;
+using MIVEFEN.ProjectPluginParameters;
 
 namespace MIVEFEN.Rater.Standard
 {
@@ -8,7 +10,14 @@ namespace MIVEFEN.Rater.Standard
 	/// </summary>
 	public abstract class StandardRaterBase<T> where T : StandardRaterBase<T>, new()
 	{
+		const string answerKey = "AppRaterAnswer";
+		const string skipsKey = "AppRaterSkips";
+
 		static T instance;
+
+		Action<string, string> analyticsAction;
+		// A tap can reach the window twice (the menu's raycast and the button's click): one answer a showing.
+		bool waitingForAnswer;
 
 		public static T Instance {
 			get {
@@ -21,20 +30,53 @@ namespace MIVEFEN.Rater.Standard
 		public abstract void Init ();
 
 		protected void Init (Func<int> session, Func<int> gameCounter, Func<int> gameBalance, Func<int> wonInARow, Func<bool> canShowWindow, Action showWindow) {
-			throw new NotImplementedException ("see issue [E]");
+			AppRaterController.SetCondition ("apprater_cond_gamesession", session);
+			AppRaterController.SetCondition ("apprater_cond_game_counter", gameCounter);
+			AppRaterController.SetCondition ("apprater_cond_minimum_game_balance", gameBalance);
+			AppRaterController.SetCondition ("apprater_cond_minimum_win_in_row", wonInARow);
+			AppRaterController.SetRaterWindowReadinessGetter (canShowWindow);
+			AppRaterController.SetRaterLaunchAction (showWindow);
+			AppRaterController.SetRaterHasRatedFunc (() => PlayerPrefs.GetInt (answerKey) >= (int)RaterResult.Low);
+			AppRaterController.SetRaterHasSkippedTooMuchTimes (() => PlayerPrefs.GetInt (skipsKey) > AppRaterController.maxSkipsToDisable);
+			AppRaterController.Init ();
 		}
 
 		protected void SetAnalyticsAction (Action<string, string> analyticsAction) {
-			throw new NotImplementedException ("see issue [E]");
+			this.analyticsAction = analyticsAction;
 		}
 
 		public RaterShowResult GetDebugResultForTrigger (string trigger) {
-			throw new NotImplementedException ("see issue [E]");
+			return AppRaterController.CanShowRaterForTrigger (trigger);
 		}
 
-		public void Show (string trigger) { throw new NotImplementedException ("see issue [E]"); }
-		public void NoAction () { throw new NotImplementedException ("see issue [E]"); }
-		public void LowAction () { throw new NotImplementedException ("see issue [E]"); }
-		public void HighAction () { throw new NotImplementedException ("see issue [E]"); }
+		public void Show (string trigger) {
+			waitingForAnswer = AppRaterController.ShowAppRater (trigger);
+		}
+
+		public void NoAction () {
+			if (Answer (RaterResult.Later))
+				PlayerPrefs.SetInt (skipsKey, PlayerPrefs.GetInt (skipsKey) + 1);
+		}
+
+		public void LowAction () {
+			Answer (RaterResult.Low);
+		}
+
+		public void HighAction () {
+			// AppRaterController keeps no link, so the bundled one is opened.
+			if (Answer (RaterResult.High))
+				Application.OpenURL (ParameterManager.Instance.Get ("apprater_link"));
+		}
+
+		bool Answer (RaterResult result) {
+			if (!waitingForAnswer)
+				return false;
+			waitingForAnswer = false;
+			PlayerPrefs.SetInt (answerKey, (int)result);
+			AppRaterController.AnalyticsEvent e = AppRaterController.GetAnalyticsEventFor (result);
+			if (e != null && analyticsAction != null)
+				analyticsAction (e.category, e.action);
+			return true;
+		}
 	}
 }
