@@ -59,10 +59,10 @@ namespace PlayerStandIn
 			rater.raterWindow = Item (rater.transform, "RaterWindow", 0, "How do you like the game?");
 			rater.raterWindow.SetActive (false);
 			rater.raterWindow.AddComponent<MIVEFEN.Rater.Example.RaterWindow> ();
-			rater.raterWindow.transform.position = new Vector3 (0, 0, -5);
+			rater.raterWindow.transform.position = new Vector3 (0, 200, -5);
 			string[] texts = { "Button45", "Love it: 4-5 stars", "Button13", "Not really: 1-3 stars", "ButtonLater", "Later" };
 			for (int i = 0; i < 3; i++)
-				Item (rater.raterWindow.transform, texts [2 * i], 100 - 200 * i, texts [2 * i + 1], 600, 150).AddComponent<RatterButtons> ();
+				Item (rater.raterWindow.transform, texts [2 * i], -150 - 200 * i, texts [2 * i + 1], 600, 150).AddComponent<RatterButtons> ();
 		}
 
 		/// <summary>
