@@ -25,6 +25,7 @@ public class UIItemsUpdater : MonoBehaviour {
 		if (level == 6) {
 			BuildMenu ();
 			StartCoroutine (JoinChallengesPage (true));
+			MIVEFEN.Rater.Example.RaterExample.instance.ShowRater ();
 		}
 	}
 

@@ -16,11 +16,13 @@ namespace Game.Tests
 	{
 		/// <summary>
 		/// Boots scene 0 and runs until MainLoader's Start is through (the menu scene is loaded).
-		/// prefs, when given, is the PlayerPrefs file of an earlier launch.
+		/// prefs, when given, is the PlayerPrefs file of an earlier launch; setup runs before the boot.
 		/// </summary>
-		public static void Start (string prefs = null) {
+		public static void Start (string prefs = null, Action setup = null) {
 			Host.Reset ();
 			FreshStatics (typeof(MainLoader).Assembly, typeof(Unibiller).Assembly);
+			if (setup != null)
+				setup ();
 			if (prefs != null)
 				Host.LoadPrefs (prefs);
 			Scenes.Register ();
@@ -28,31 +30,38 @@ namespace Game.Tests
 			Host.Run (1);
 		}
 
-		static Dictionary<FieldInfo, object> startValues;
+		static Dictionary<FieldInfo, (object value, object content)> startValues;
 
 		/// <summary>
 		/// Gives the static fields of every class their start values, as a new process would: the
-		/// values seen before the first launch, with collections emptied.
+		/// values seen before the first launch, collections with their first content.
 		/// </summary>
 		static void FreshStatics (params Assembly[] assemblies) {
 			if (startValues == null) {
-				startValues = new Dictionary<FieldInfo, object> ();
+				startValues = new Dictionary<FieldInfo, (object, object)> ();
 				foreach (Assembly a in assemblies)
 					foreach (Type t in a.GetTypes ())
 						if (!t.IsGenericTypeDefinition)
 							foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-								if (!f.IsLiteral)
-									startValues [f] = f.GetValue (null);
+								if (!f.IsLiteral) {
+									object v = f.GetValue (null);
+									startValues [f] = (v, v is Array ? ((Array)v).Clone () : v is ICollection ? new ArrayList ((ICollection)v) : null);
+								}
 			}
-			foreach (KeyValuePair<FieldInfo, object> v in startValues) {
-				if (v.Value is Array)
-					Array.Clear ((Array)v.Value);
-				else if (v.Value is IList)
-					((IList)v.Value).Clear ();
-				else if (v.Value is IDictionary)
-					((IDictionary)v.Value).Clear ();
-				if (!v.Key.IsInitOnly)
-					v.Key.SetValue (null, v.Value);
+			foreach (var (f, (value, content)) in startValues) {
+				if (value is Array)
+					Array.Copy ((Array)content, (Array)value, ((Array)value).Length);
+				else if (value is IList) {
+					((IList)value).Clear ();
+					foreach (object o in (ArrayList)content)
+						((IList)value).Add (o);
+				} else if (value is IDictionary) {
+					((IDictionary)value).Clear ();
+					foreach (DictionaryEntry e in (ArrayList)content)
+						((IDictionary)value).Add (e.Key, e.Value);
+				}
+				if (!f.IsInitOnly)
+					f.SetValue (null, value);
 			}
 		}
 
