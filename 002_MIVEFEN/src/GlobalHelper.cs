@@ -11,8 +11,11 @@ public static class GlobalHelper {
 		return string.Format ("{0:00}h:{1:00}m:{2:00}s", (int)t.TotalHours, t.Minutes, t.Seconds);
 	}
 
+	/// <summary>
+	/// The point halfway from a to b; with flag, the point amount of the way instead.
+	/// </summary>
 	public static Vector3 GetMiddleVector (Vector3 a, Vector3 b, bool flag, float amount) {
-		throw new NotImplementedException ("see issue [D]");
+		return Vector3.Lerp (a, b, flag ? amount : 0.5f);
 	}
 
 	public static float QuadEaseInOut (float t, float b, float c, float d) {

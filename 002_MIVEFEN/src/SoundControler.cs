@@ -35,6 +35,13 @@ public class SoundControler {
 		MasterAudio.PlaySound (second, secondVolume);
 	}
 
+	/// <summary>
+	/// Plays name until it is stopped.
+	/// </summary>
+	public void PlaySound (string name) {
+		MasterAudio.PlaySound (name);
+	}
+
 	public void StopSound (string name) {
 		MasterAudio.StopAllOfSound (name);
 	}

@@ -24,8 +24,14 @@ public class UIActionButton : AbstractButton {
 			MainLoader.instance.StartCoroutine (PlayLevel (action.GetLevelID (), action.type));
 			break;
 		case EMainActionType.ButtonBack:
+			PopupHelper.PauseMenu ();
+			break;
 		case EMainActionType.BackFromLevel:
-			throw new NotImplementedException ("see issue [D]");
+			// As the pause popup's "Back to menu" does, with the level's end already reported.
+			SoundControler.Instance.StopSound ("msc_stadiumCrowdIdle_01");
+			GameDataHolder.instance.GetLevel (GameDataHolder.instance.currentLevelID, GameDataHolder.instance.currentLevelTypePlaying).TimeLockCheck (true);
+			Application.LoadLevel (6);
+			break;
 		}
 	}
 

@@ -9,6 +9,7 @@ namespace PlayerStandIn
 	{
 		public static void Register () {
 			Host.Scenes [0] = LoaderScene;
+			Host.Scenes [1] = LevelScene;
 			Host.Scenes [6] = MenuScene;
 		}
 
@@ -78,6 +79,7 @@ namespace PlayerStandIn
 
 			GameObject menu = new GameObject ("Menu");
 			menu.AddComponent<MainMenuController> ();
+			menu.AddComponent<AnalyticsOnEnable> ();
 			ShopUIController shop = menu.AddComponent<ShopUIController> ();
 			Transform bar = Node ("TopBar", menu.transform, 0, 860, -1).transform;
 			PlayerInfoController info = bar.gameObject.AddComponent<PlayerInfoController> ();
@@ -118,6 +120,70 @@ namespace PlayerStandIn
 			}
 			challenges.SetActive (false);
 			shopMain.SetActive (false);
+		}
+
+		/// <summary>
+		/// Scene 1: a challenge level. The main camera looks down the pitch (+z) to the goal line at
+		/// z = 11.5 from 10 behind the ball's spot at the origin and 5 up, where the bottom of the
+		/// screen meets the ground at the ball. The level builds its UI items; the PopupCamera sees
+		/// the pause popup, as in the menu. The result panel starts hidden.
+		/// </summary>
+		static void LevelScene () {
+			Camera popup = NewCamera ("PopupCamera", "PopupCamera", true);
+			popup.transform.position = new Vector3 (0, 0, -10);
+			popup.orthographicSize = Screen.height / 2f;
+			Camera main = NewCamera ("MainCamera", "MainCamera", false);
+			main.transform.position = new Vector3 (0, 5, -10);
+			main.gameObject.AddComponent<MainCameraControl> ();
+
+			LevelController level = new GameObject ("Level").AddComponent<LevelController> ();
+			level.shooter = new GameObject ("Shooter");
+			level.shooter.transform.position = new Vector3 (0, 0, -1);
+			level.ball = new GameObject ("Ball").transform;
+			level.winLooseInfo = ResultPanel ();
+			Host.RegisterPrefab ("prefabs/Other/FingerTrail", () => new GameObject ("FingerTrail").AddComponent<FingerTrail> ().gameObject);
+
+			ShotsHelper shots = Label ("Shots", level.transform, 0, 0).gameObject.AddComponent<ShotsHelper> ();
+			shots.numText = shots.GetComponent<TextMesh> ();
+			IconsHelper icons = level.gameObject.AddComponent<IconsHelper> ();
+			icons.rewardIcons = new Texture[(int)ERewardType.REWARD_TYPES_COUNT];
+			for (int i = 0; i < icons.rewardIcons.Length; i++)
+				icons.rewardIcons [i] = new Texture2D (1, 1) { name = "icon_" + (ERewardType)i };
+		}
+
+		/// <summary>
+		/// WinLooseInfo's panel: the result, goals and shots, three cups, three reward slots (an
+		/// icon and a count) and the claim text. Hidden, so that WinLooseInfo reads the results
+		/// when the level shows it.
+		/// </summary>
+		static GameObject ResultPanel () {
+			GameObject panel = Node ("WinLooseInfo", null, 0, 0, -2);
+			panel.SetActive (false);
+			WinLooseInfo info = panel.AddComponent<WinLooseInfo> ();
+			info.cupGold = new Texture2D (1, 1) { name = "icon_cup_gold" };
+			info.cupGray = new Texture2D (1, 1) { name = "icon_cup_black" };
+			info.winlooseText = Label ("WinLoose", panel.transform, 0, 400);
+			info.aimsText = Label ("Aims", panel.transform, -100, 300);
+			info.inShotsText = Label ("InShots", panel.transform, 100, 300);
+			info.cups = new Renderer[3];
+			Renderer[] icons = new Renderer[3];
+			TextMesh[] nums = new TextMesh[3];
+			info.rewards = Node ("Rewards", panel.transform, 0, 0, -2);
+			for (int i = 0; i < 3; i++) {
+				info.cups [i] = Node ("Cup" + i, panel.transform, i * 200 - 200, 150, -2).AddComponent<MeshRenderer> ();
+				Transform slot = Node ("Reward" + i, info.rewards.transform, i * 300 - 300, 0, -2).transform;
+				icons [i] = Node ("Icon", slot, -50, 0, -2).AddComponent<MeshRenderer> ();
+				nums [i] = Label ("Count", slot, 50, 0);
+			}
+			info.reward1 = icons [0];
+			info.reward2 = icons [1];
+			info.reward3 = icons [2];
+			info.reward1num = nums [0];
+			info.reward2num = nums [1];
+			info.reward3num = nums [2];
+			info.gained = Node ("Gained", panel.transform, 0, -150, -2);
+			info.claimContinueText = Label ("ClaimContinue", panel.transform, 0, -300);
+			return panel;
 		}
 
 		static GameObject Page (string name, Transform parent, GameObject prev) {
