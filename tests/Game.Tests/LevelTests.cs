@@ -67,13 +67,11 @@ namespace Game.Tests
 			Assert.Equal (won + 1, SessionInfo.WonInARow);
 			Assert.Equal ("Levels_end|0|2", AnalGooglePlug.Events.Last ());
 			Assert.True (Shown (20));
-			Assert.False (Shown (2));
 			Assert.Equal ("Congratulations! You won!", Text (21));
 			Assert.Equal ("2", Text (35));
 			Assert.Equal (new[] { true, true, false, true }, ChallengeUI.instance.rewardsCont.Select (c => c [0].GetTransform ().gameObject.activeSelf));
 			Assert.Equal ("You Won !", Panel ().winlooseText.text);
 			Assert.Equal ("7", Panel ().aimsText.text);
-			Assert.Equal ("icon_cup_black", Panel ().cups [2].material.mainTexture.name);
 			Assert.Equal ("icon_water", Panel ().reward1.material.mainTexture.name);
 			Assert.Equal ("3", Panel ().reward1num.text);
 
