@@ -76,6 +76,11 @@ public class LevelController : MonoBehaviour {
 	void EndLevel () {
 		int oldScore = thisLevel.scoreTrophies;
 		int score = goals * 3 / thisLevel.maxShots;
+		// Counted first: the rewards below ask RatingManager whether to show the rate popup.
+		SessionInfo.GameCounter++;
+		SessionInfo.GameBalance += score > 0 ? 1 : -1;
+		SessionInfo.WonInARow = score > 0 ? SessionInfo.WonInARow + 1 : 0;
+		RatingManager.IncrementChallengeCount ();
 		ERewardType[] types = { thisLevel.challengeBronzeRewardID, thisLevel.challengeSilverRewardID, thisLevel.challengeGoldRewardID };
 		int[] counts = { thisLevel.challengeBronzeRewardCount, thisLevel.challengeSilverRewardCount, thisLevel.challengeGoldRewardCount };
 		for (int i = 0; i < 3; i++) {
@@ -108,11 +113,6 @@ public class LevelController : MonoBehaviour {
 		r.rewardBronzeNum = counts [0];
 		r.rewardSilverNum = counts [1];
 		r.rewardGoldNum = counts [2];
-
-		SessionInfo.GameCounter++;
-		SessionInfo.GameBalance += r.won ? 1 : -1;
-		SessionInfo.WonInARow = r.won ? SessionInfo.WonInARow + 1 : 0;
-		RatingManager.IncrementChallengeCount ();
 
 		// A lost level shows the result popup of MakeEndGamePopUp (id 0 + 20) as it was built.
 		if (r.won)

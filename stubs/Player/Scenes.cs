@@ -77,7 +77,7 @@ namespace PlayerStandIn
 			Camera popup = NewCamera ("PopupCamera", "PopupCamera", true);
 			popup.transform.position = new Vector3 (0, 0, -10);
 			popup.orthographicSize = Screen.height / 2f;
-			NewCamera ("MainCamera", "MainCamera", false).transform.position = new Vector3 (0, 1, -10);
+			NewCamera ("MainCamera", "MainCamera", false).transform.position = new Vector3 (0, 5, -10);
 
 			GameObject menu = new GameObject ("Menu");
 			menu.AddComponent<MainMenuController> ();
@@ -275,12 +275,12 @@ namespace PlayerStandIn
 		}
 
 		/// <summary>
-		/// The rate popup, two units before the menu's main camera (at 0,1,-10), nearer than any UI item:
+		/// The rate popup, two units before the main camera of the menu and of a level (at 0,5,-10), nearer than any UI item:
 		/// its buttons take Unity's mouse messages, which come through Camera.main.
 		/// </summary>
 		static GameObject RatePopup () {
 			RatingPopup popup = new GameObject ("RatePopup").AddComponent<RatingPopup> ();
-			popup.transform.position = new Vector3 (0, 1, -8);
+			popup.transform.position = new Vector3 (0, 5, -8);
 			popup.rateGroup = Item (popup.transform, "RateGroup", 0, null);
 			popup.thanksGroup = Item (popup.transform, "ThanksGroup", 0, null);
 			popup.thanksGroup.SetActive (false);
