@@ -275,12 +275,13 @@ namespace PlayerStandIn
 		}
 
 		/// <summary>
-		/// The rate popup, two units before the main camera of the menu and of a level (at 0,5,-10), nearer than any UI item:
+		/// The rate popup, two units before the main camera of the menu and of a level (at 0,5,-10), a little below
+		/// its middle, so it is seen when a won level turns the camera down to the shooter; nearer than any UI item:
 		/// its buttons take Unity's mouse messages, which come through Camera.main.
 		/// </summary>
 		static GameObject RatePopup () {
 			RatingPopup popup = new GameObject ("RatePopup").AddComponent<RatingPopup> ();
-			popup.transform.position = new Vector3 (0, 5, -8);
+			popup.transform.position = new Vector3 (0, 4.6f, -8);
 			popup.rateGroup = Item (popup.transform, "RateGroup", 0, null);
 			popup.thanksGroup = Item (popup.transform, "ThanksGroup", 0, null);
 			popup.thanksGroup.SetActive (false);
