@@ -18,7 +18,14 @@ public static class GlobalHelper {
 		return Vector3.Lerp (a, b, flag ? amount : 0.5f);
 	}
 
+	/// <summary>
+	/// From b by c over d: speeds up through the first half, slows down through the second.
+	/// </summary>
 	public static float QuadEaseInOut (float t, float b, float c, float d) {
-		throw new NotImplementedException ("see issue [F]");
+		t /= d / 2;
+		if (t < 1)
+			return c / 2 * t * t + b;
+		t--;
+		return -c / 2 * (t * (t - 2) - 1) + b;
 	}
 }
