@@ -151,6 +151,40 @@ namespace PlayerStandIn
 			icons.rewardIcons = new Texture[(int)ERewardType.REWARD_TYPES_COUNT];
 			for (int i = 0; i < icons.rewardIcons.Length; i++)
 				icons.rewardIcons [i] = new Texture2D (1, 1) { name = "icon_" + (ERewardType)i };
+			Stadium (level);
+		}
+
+		/// <summary>
+		/// The level's effects: two spotlights high at the sides pointing down, which sweep over the
+		/// middle; a tribune behind the goal with its flash; the ball's shadow; the shooter's hips;
+		/// the fade, a full-screen quad just before the cameras.
+		/// </summary>
+		static void Stadium (LevelController level) {
+			for (int i = 0; i < 2; i++) {
+				GameObject spot = new GameObject (i == 0 ? "SpotlightLeft" : "SpotlightRight");
+				spot.transform.position = new Vector3 (60 * i - 30, 40, 30);
+				spot.transform.rotation = Quaternion.AngleAxis (-60 * i, Vector3.forward) * Quaternion.Euler (90, 0, 0);
+				spot.AddComponent<SpotlightControl> ().turnOn = true;
+			}
+			tribuneFlashControl tribune = new GameObject ("Tribune").AddComponent<tribuneFlashControl> ();
+			tribune.transform.position = new Vector3 (0, 3, 40);
+			tribune.isActive = true;
+			tribune.flashMinX = tribune.flashMaxX = 20;
+			tribune.flashMaxY = 10;
+			tribune.tribuneSlope = 30;
+			tribune.flashPlane = new GameObject ("Flash").transform;
+			tribune.flashPlane.parent = tribune.transform;
+
+			new GameObject ("ShadowBlob").AddComponent<ShadowBlob> ().transform.parent = level.ball;
+			ShooterAnimationControl shooter = level.shooter.AddComponent<ShooterAnimationControl> ();
+			shooter.hips = new GameObject ("Hips").transform;
+			shooter.hips.parent = shooter.transform;
+			shooter.hips.localPosition = Vector3.up;
+
+			GameObject fade = Node ("Fade", null, 0, 0, -9);
+			fade.transform.localScale = new Vector3 (Screen.width, Screen.height, 1);
+			fade.AddComponent<MeshRenderer> ().material = new Material (Shader.Find ("Unlit/Transparent"));
+			fade.AddComponent<FadeControl> ();
 		}
 
 		/// <summary>
