@@ -15,7 +15,8 @@ namespace PlayerStandIn
 		}
 
 		/// <summary>
-		/// Scene 0: the loading screen, then the start-up objects (whose Awake uses the loader).
+		/// Scene 0: the loading screen (the loader's text, and the ellipsis helper's own below it), the
+		/// ball textures, then the start-up objects (whose Awake uses the loader).
 		/// </summary>
 		static void LoaderScene () {
 			Loader loader = new GameObject ("Loader").AddComponent<Loader> ();
@@ -24,6 +25,8 @@ namespace PlayerStandIn
 			GameObject text = new GameObject ("LoadingText");
 			text.transform.parent = loader.screen.transform;
 			loader.loadingText = text.AddComponent<TextMesh> ();
+			Label ("LoadingEllipsis", loader.screen.transform, 0, -100).gameObject.AddComponent<LoadingEllipsisHelper> ();
+			BallTextures ();
 
 			GameObject main = new GameObject ("MainLoader");
 			main.AddComponent<MainLoader> ();
@@ -38,6 +41,21 @@ namespace PlayerStandIn
 			popups.vipImage = new Texture2D (1, 1) { name = "vip" };
 			popups.waterVipImage = new Texture2D (1, 1) { name = "waterVip" };
 			RaterAndNotifications ();
+		}
+
+		/// <summary>
+		/// Blank ball textures and icons in BallType order: the helper reads Basic at 0 and every
+		/// other ball at its value less 2.
+		/// </summary>
+		static void BallTextures () {
+			TextureHelper textures = new GameObject ("TextureHelper").AddComponent<TextureHelper> ();
+			BallType[] balls = (BallType[])System.Enum.GetValues (typeof(BallType));
+			textures.ballTextures = new Texture[balls.Length];
+			textures.ballIcons = new Texture[balls.Length];
+			for (int i = 0; i < balls.Length; i++) {
+				textures.ballTextures [i] = new Texture2D (1, 1) { name = "ball_" + balls [i].ToString ().ToLower () };
+				textures.ballIcons [i] = new Texture2D (1, 1) { name = "icon_ball_" + balls [i].ToString ().ToLower () };
+			}
 		}
 
 		/// <summary>
