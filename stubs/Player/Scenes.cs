@@ -84,9 +84,10 @@ namespace PlayerStandIn
 
 		/// <summary>
 		/// Scene 6: the menu. Its cameras look at (0,0), where the UI items are centred, 1 unit a
-		/// pixel. The top bar (counters, name, page buttons) stays; below it one page of group 0
-		/// shows: PlayMenu, the challenges page (the UI items join it) or the shop, whose own pages
-		/// (group 1) hold the shop items.
+		/// pixel. The top bar (counters, name, page buttons spread evenly) stays; below it one page
+		/// of group 0 shows: PlayMenu, the challenges page (the UI items join it), the shop, whose
+		/// own pages (group 1) hold the shop items and whose outer tabs keep to the edges, or the
+		/// player's page.
 		/// </summary>
 		static void MenuScene () {
 			Camera ui = NewCamera ("UICamera", "UICamera", true);
@@ -112,6 +113,10 @@ namespace PlayerStandIn
 			GameObject challenges = Page ("ChallengesPage", menu.transform, play);
 			GameObject shopMain = Page ("ShopMain", menu.transform, play);
 			shopMain.AddComponent<ShopEnableDisable> ();
+			GameObject playerPage = PlayerPage (menu.transform, play);
+			// tempScript's full-screen item joins the UI items; menu taps and swipes go to every
+			// hit and popups lie nearer, so it blocks none.
+			challenges.AddComponent<tempScript> ();
 			MenuButton<BasicButton> ("ChallengesButton", play.transform, 0, 0, "Challenges", challenges, 0);
 			MenuButton<BasicButton> ("PlayButton", bar, -300, -100, "Play", play, 0).gameObject.AddComponent<MainMenuButtonHelper> ();
 
@@ -123,13 +128,17 @@ namespace PlayerStandIn
 			}
 			shop.shopItemPrefab = Prefab ("shop/ShopItem", () => ShopItem ("ShopItem"));
 			shop.freeItemAdColonyPrefab = Prefab ("shop/FreeItem", () => ShopItem ("FreeItem"));
-			MenuButton<BasicButton> ("FreeTab", shopMain.transform, -350, 550, "Free", shop.shopPages [0], 1);
+			SnapTo (SnapEdge.Left, MenuButton<BasicButton> ("FreeTab", shopMain.transform, -350, 550, "Free", shop.shopPages [0], 1));
 			shop.toVipPage = MenuButton<ToShopButton> ("VipTab", shopMain.transform, 0, 550, "VIP", shopMain, 0);
 			shop.toVipPage.shopPage = shop.shopPages [1];
-			MenuButton<BasicButton> ("WaterTab", shopMain.transform, 350, 550, "Water", shop.shopPages [2], 1);
+			SnapTo (SnapEdge.Right, MenuButton<BasicButton> ("WaterTab", shopMain.transform, 350, 550, "Water", shop.shopPages [2], 1));
 			ToShopButton toShop = MenuButton<ToShopButton> ("ShopButton", bar, 0, -100, "Shop", shopMain, 0);
 			toShop.shopPage = shop.shopPages [2];
 			toShop.gameObject.AddComponent<MainMenuButtonHelper> ();
+			MenuButton<BasicButton> ("PlayerButton", bar, 300, -100, "Player", playerPage, 0).gameObject.AddComponent<MainMenuButtonHelper> ();
+			PositionEvenly even = bar.gameObject.AddComponent<PositionEvenly> ();
+			even.buttons = new Transform[] { bar.Find ("PlayButton"), bar.Find ("ShopButton"), bar.Find ("PlayerButton") };
+			even.marginLeft = even.marginRight = 200;
 
 			Font inactive = new Font { name = "MenuFont", material = new Material (Shader.Find ("Text/Inactive")) };
 			Font active = new Font { name = "MenuFontActive", material = new Material (Shader.Find ("Text/Active")) };
@@ -140,6 +149,34 @@ namespace PlayerStandIn
 			}
 			challenges.SetActive (false);
 			shopMain.SetActive (false);
+			playerPage.SetActive (false);
+		}
+
+		/// <summary>
+		/// The player's page: a row of flags, one pane per nationality that start-up loaded (it has,
+		/// before the menu is built), 600 apart. It opens at the player's flag.
+		/// </summary>
+		static GameObject PlayerPage (Transform menu, GameObject prev) {
+			GameObject page = Page ("PlayerPage", menu, prev);
+			PaneSwipeNew flags = Box ("Flags", page.transform, 0, 0, 100000, 400).AddComponent<PaneSwipeNew> ();
+			foreach (Nationality n in GameDataHolder.instance.nationalities.Values) {
+				TextMesh flag = Label (n.name, flags.transform, 600 * n.ID, 0);
+				flag.text = n.name;
+				flag.renderer.material = new Material (Shader.Find ("Unlit/Texture")) { mainTexture = new Texture2D (1, 1) { name = n.texturePath } };
+				flags.panes.Add (flag.transform);
+			}
+			flags.gameObject.AddComponent<FlagAreaOnEnable> ();
+			return page;
+		}
+
+		/// <summary>
+		/// Keeps a button of the menu's size 20 pixels from an edge of the screen.
+		/// </summary>
+		static void SnapTo (SnapEdge edge, Component button) {
+			SnapToEdge snap = button.gameObject.AddComponent<SnapToEdge> ();
+			snap.edge = edge;
+			snap.margin = 20;
+			snap.totalWidth = 300;
 		}
 
 		/// <summary>
