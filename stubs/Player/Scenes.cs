@@ -15,7 +15,8 @@ namespace PlayerStandIn
 		}
 
 		/// <summary>
-		/// Scene 0: the loading screen, then the start-up objects (whose Awake uses the loader).
+		/// Scene 0: the loading screen (the loader's text, and the ellipsis helper's own below it), the
+		/// ball textures, then the start-up objects (whose Awake uses the loader).
 		/// </summary>
 		static void LoaderScene () {
 			Loader loader = new GameObject ("Loader").AddComponent<Loader> ();
@@ -24,6 +25,8 @@ namespace PlayerStandIn
 			GameObject text = new GameObject ("LoadingText");
 			text.transform.parent = loader.screen.transform;
 			loader.loadingText = text.AddComponent<TextMesh> ();
+			Label ("LoadingEllipsis", loader.screen.transform, 0, -100).gameObject.AddComponent<LoadingEllipsisHelper> ();
+			BallTextures ();
 
 			GameObject main = new GameObject ("MainLoader");
 			main.AddComponent<MainLoader> ();
@@ -38,6 +41,21 @@ namespace PlayerStandIn
 			popups.vipImage = new Texture2D (1, 1) { name = "vip" };
 			popups.waterVipImage = new Texture2D (1, 1) { name = "waterVip" };
 			RaterAndNotifications ();
+		}
+
+		/// <summary>
+		/// Blank ball textures and icons in BallType order: the helper reads Basic at 0 and every
+		/// other ball at its value less 2.
+		/// </summary>
+		static void BallTextures () {
+			TextureHelper textures = new GameObject ("TextureHelper").AddComponent<TextureHelper> ();
+			BallType[] balls = (BallType[])System.Enum.GetValues (typeof(BallType));
+			textures.ballTextures = new Texture[balls.Length];
+			textures.ballIcons = new Texture[balls.Length];
+			for (int i = 0; i < balls.Length; i++) {
+				textures.ballTextures [i] = new Texture2D (1, 1) { name = "ball_" + balls [i].ToString ().ToLower () };
+				textures.ballIcons [i] = new Texture2D (1, 1) { name = "icon_ball_" + balls [i].ToString ().ToLower () };
+			}
 		}
 
 		/// <summary>
@@ -66,9 +84,10 @@ namespace PlayerStandIn
 
 		/// <summary>
 		/// Scene 6: the menu. Its cameras look at (0,0), where the UI items are centred, 1 unit a
-		/// pixel. The top bar (counters, name, page buttons) stays; below it one page of group 0
-		/// shows: PlayMenu, the challenges page (the UI items join it) or the shop, whose own pages
-		/// (group 1) hold the shop items.
+		/// pixel. The top bar (counters, name, page buttons spread evenly) stays; below it one page
+		/// of group 0 shows: PlayMenu, the challenges page (the UI items join it), the shop, whose
+		/// own pages (group 1) hold the shop items and whose outer tabs keep to the edges, or the
+		/// player's page.
 		/// </summary>
 		static void MenuScene () {
 			Camera ui = NewCamera ("UICamera", "UICamera", true);
@@ -94,6 +113,10 @@ namespace PlayerStandIn
 			GameObject challenges = Page ("ChallengesPage", menu.transform, play);
 			GameObject shopMain = Page ("ShopMain", menu.transform, play);
 			shopMain.AddComponent<ShopEnableDisable> ();
+			GameObject playerPage = PlayerPage (menu.transform, play);
+			// tempScript's full-screen item joins the UI items; menu taps and swipes go to every
+			// hit and popups lie nearer, so it blocks none.
+			challenges.AddComponent<tempScript> ();
 			MenuButton<BasicButton> ("ChallengesButton", play.transform, 0, 0, "Challenges", challenges, 0);
 			MenuButton<BasicButton> ("PlayButton", bar, -300, -100, "Play", play, 0).gameObject.AddComponent<MainMenuButtonHelper> ();
 
@@ -105,13 +128,17 @@ namespace PlayerStandIn
 			}
 			shop.shopItemPrefab = Prefab ("shop/ShopItem", () => ShopItem ("ShopItem"));
 			shop.freeItemAdColonyPrefab = Prefab ("shop/FreeItem", () => ShopItem ("FreeItem"));
-			MenuButton<BasicButton> ("FreeTab", shopMain.transform, -350, 550, "Free", shop.shopPages [0], 1);
+			SnapTo (SnapEdge.Left, MenuButton<BasicButton> ("FreeTab", shopMain.transform, -350, 550, "Free", shop.shopPages [0], 1));
 			shop.toVipPage = MenuButton<ToShopButton> ("VipTab", shopMain.transform, 0, 550, "VIP", shopMain, 0);
 			shop.toVipPage.shopPage = shop.shopPages [1];
-			MenuButton<BasicButton> ("WaterTab", shopMain.transform, 350, 550, "Water", shop.shopPages [2], 1);
+			SnapTo (SnapEdge.Right, MenuButton<BasicButton> ("WaterTab", shopMain.transform, 350, 550, "Water", shop.shopPages [2], 1));
 			ToShopButton toShop = MenuButton<ToShopButton> ("ShopButton", bar, 0, -100, "Shop", shopMain, 0);
 			toShop.shopPage = shop.shopPages [2];
 			toShop.gameObject.AddComponent<MainMenuButtonHelper> ();
+			MenuButton<BasicButton> ("PlayerButton", bar, 300, -100, "Player", playerPage, 0).gameObject.AddComponent<MainMenuButtonHelper> ();
+			PositionEvenly even = bar.gameObject.AddComponent<PositionEvenly> ();
+			even.buttons = new Transform[] { bar.Find ("PlayButton"), bar.Find ("ShopButton"), bar.Find ("PlayerButton") };
+			even.marginLeft = even.marginRight = 200;
 
 			Font inactive = new Font { name = "MenuFont", material = new Material (Shader.Find ("Text/Inactive")) };
 			Font active = new Font { name = "MenuFontActive", material = new Material (Shader.Find ("Text/Active")) };
@@ -122,6 +149,34 @@ namespace PlayerStandIn
 			}
 			challenges.SetActive (false);
 			shopMain.SetActive (false);
+			playerPage.SetActive (false);
+		}
+
+		/// <summary>
+		/// The player's page: a row of flags, one pane per nationality that start-up loaded (it has,
+		/// before the menu is built), 600 apart. It opens at the player's flag.
+		/// </summary>
+		static GameObject PlayerPage (Transform menu, GameObject prev) {
+			GameObject page = Page ("PlayerPage", menu, prev);
+			PaneSwipeNew flags = Box ("Flags", page.transform, 0, 0, 100000, 400).AddComponent<PaneSwipeNew> ();
+			foreach (Nationality n in GameDataHolder.instance.nationalities.Values) {
+				TextMesh flag = Label (n.name, flags.transform, 600 * n.ID, 0);
+				flag.text = n.name;
+				flag.renderer.material = new Material (Shader.Find ("Unlit/Texture")) { mainTexture = new Texture2D (1, 1) { name = n.texturePath } };
+				flags.panes.Add (flag.transform);
+			}
+			flags.gameObject.AddComponent<FlagAreaOnEnable> ();
+			return page;
+		}
+
+		/// <summary>
+		/// Keeps a button of the menu's size 20 pixels from an edge of the screen.
+		/// </summary>
+		static void SnapTo (SnapEdge edge, Component button) {
+			SnapToEdge snap = button.gameObject.AddComponent<SnapToEdge> ();
+			snap.edge = edge;
+			snap.margin = 20;
+			snap.totalWidth = 300;
 		}
 
 		/// <summary>
@@ -151,6 +206,40 @@ namespace PlayerStandIn
 			icons.rewardIcons = new Texture[(int)ERewardType.REWARD_TYPES_COUNT];
 			for (int i = 0; i < icons.rewardIcons.Length; i++)
 				icons.rewardIcons [i] = new Texture2D (1, 1) { name = "icon_" + (ERewardType)i };
+			Stadium (level);
+		}
+
+		/// <summary>
+		/// The level's effects: two spotlights high at the sides pointing down, which sweep over the
+		/// middle; a tribune behind the goal with its flash; the ball's shadow; the shooter's hips;
+		/// the fade, a full-screen quad just before the cameras.
+		/// </summary>
+		static void Stadium (LevelController level) {
+			for (int i = 0; i < 2; i++) {
+				GameObject spot = new GameObject (i == 0 ? "SpotlightLeft" : "SpotlightRight");
+				spot.transform.position = new Vector3 (60 * i - 30, 40, 30);
+				spot.transform.rotation = Quaternion.AngleAxis (-60 * i, Vector3.forward) * Quaternion.Euler (90, 0, 0);
+				spot.AddComponent<SpotlightControl> ().turnOn = true;
+			}
+			tribuneFlashControl tribune = new GameObject ("Tribune").AddComponent<tribuneFlashControl> ();
+			tribune.transform.position = new Vector3 (0, 3, 40);
+			tribune.isActive = true;
+			tribune.flashMinX = tribune.flashMaxX = 20;
+			tribune.flashMaxY = 10;
+			tribune.tribuneSlope = 30;
+			tribune.flashPlane = new GameObject ("Flash").transform;
+			tribune.flashPlane.parent = tribune.transform;
+
+			new GameObject ("ShadowBlob").AddComponent<ShadowBlob> ().transform.parent = level.ball;
+			ShooterAnimationControl shooter = level.shooter.AddComponent<ShooterAnimationControl> ();
+			shooter.hips = new GameObject ("Hips").transform;
+			shooter.hips.parent = shooter.transform;
+			shooter.hips.localPosition = Vector3.up;
+
+			GameObject fade = Node ("Fade", null, 0, 0, -9);
+			fade.transform.localScale = new Vector3 (Screen.width, Screen.height, 1);
+			fade.AddComponent<MeshRenderer> ().material = new Material (Shader.Find ("Unlit/Transparent"));
+			fade.AddComponent<FadeControl> ();
 		}
 
 		/// <summary>
