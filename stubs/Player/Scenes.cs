@@ -354,13 +354,16 @@ namespace PlayerStandIn
 		static void RaterAndNotifications () {
 			new GameObject ("NotificationMain").AddComponent<NotificationMain> ();
 			MIVEFEN.Rater.Example.RaterExample rater = new GameObject ("RaterExample").AddComponent<MIVEFEN.Rater.Example.RaterExample> ();
-			rater.raterWindow = Item (rater.transform, "RaterWindow", 0, "How do you like the game?");
+			rater.raterWindow = Node ("RaterWindow", rater.transform, 0, 200, -5);
+			Label ("Text", rater.raterWindow.transform, 0, 0).text = "How do you like the game?";
+			string[] texts = { "Button45", "Love it: 4-5 stars", "Button13", "Not really: 1-3 stars", "ButtonLater", "Later" };
+			for (int i = 0; i < 3; i++) {
+				GameObject b = Box (texts [2 * i], rater.raterWindow.transform, 0, -150 - 200 * i, 600, 150);
+				Label ("Text", b.transform, 0, 0).text = texts [2 * i + 1];
+				b.AddComponent<RatterButtons> ();
+			}
 			rater.raterWindow.SetActive (false);
 			rater.raterWindow.AddComponent<MIVEFEN.Rater.Example.RaterWindow> ();
-			rater.raterWindow.transform.position = new Vector3 (0, 200, -5);
-			string[] texts = { "Button45", "Love it: 4-5 stars", "Button13", "Not really: 1-3 stars", "ButtonLater", "Later" };
-			for (int i = 0; i < 3; i++)
-				Item (rater.raterWindow.transform, texts [2 * i], -150 - 200 * i, texts [2 * i + 1], 600, 150).AddComponent<RatterButtons> ();
 		}
 
 		/// <summary>
@@ -369,40 +372,27 @@ namespace PlayerStandIn
 		/// its buttons take Unity's mouse messages, which come through Camera.main.
 		/// </summary>
 		static GameObject RatePopup () {
-			RatingPopup popup = new GameObject ("RatePopup").AddComponent<RatingPopup> ();
-			popup.transform.position = new Vector3 (0, 4.6f, -8);
-			popup.rateGroup = Item (popup.transform, "RateGroup", 0, null);
-			popup.thanksGroup = Item (popup.transform, "ThanksGroup", 0, null);
-			popup.thanksGroup.SetActive (false);
-			popup.rateLabel = Item (popup.rateGroup.transform, "RateLabel", 0.6f, "Do you like the game?\nPlease rate it!").GetComponent<TextMesh> ();
-			popup.thanksLabel = Item (popup.thanksGroup.transform, "ThanksLabel", 0.6f, "Thank you!").GetComponent<TextMesh> ();
+			RatingPopup popup = Node ("RatePopup", null, 0, 4.6f, -8).AddComponent<RatingPopup> ();
+			popup.rateGroup = Node ("RateGroup", popup.transform, 0, 0, -8);
+			popup.thanksGroup = Node ("ThanksGroup", popup.transform, 0, 0, -8);
+			popup.rateLabel = Label ("RateLabel", popup.rateGroup.transform, 0, 0.6f);
+			popup.rateLabel.text = "Do you like the game?\nPlease rate it!";
+			popup.thanksLabel = Label ("ThanksLabel", popup.thanksGroup.transform, 0, 0.6f);
+			popup.thanksLabel.text = "Thank you!";
 			string[] buttons = { "RateButton", "Rate", "GoodRateAction", "NoButton", "No, thanks", "BadRateAction", "LaterButton", "Later", "LaterAction" };
 			for (int i = 0; i < 3; i++)
-				PopupButton (Item (popup.rateGroup.transform, buttons [3 * i], 0.25f - 0.35f * i, buttons [3 * i + 1], 1, 0.25f), popup, buttons [3 * i + 2]);
-			PopupButton (Item (popup.thanksGroup.transform, "OKButton", 0.25f, "OK", 1, 0.25f), popup, "OKAction");
+				PopupButton (popup.rateGroup, buttons [3 * i], 0.25f - 0.35f * i, buttons [3 * i + 1], buttons [3 * i + 2]);
+			PopupButton (popup.thanksGroup, "OKButton", 0.25f, "OK", "OKAction");
+			popup.thanksGroup.SetActive (false);
 			return popup.gameObject;
 		}
 
-		static void PopupButton (GameObject go, RatingPopup popup, string method) {
+		static void PopupButton (GameObject group, string name, float y, string text, string method) {
+			GameObject go = Box (name, group.transform, 0, y, 1, 0.25f);
+			Label ("Text", go.transform, 0, 0).text = text;
 			Button b = go.AddComponent<Button> ();
-			b.control = popup;
+			b.control = group.transform.parent.GetComponent<RatingPopup> ();
 			b.methodToCall = method;
-		}
-
-		/// <summary>
-		/// A child at local height y, with its text; given a size it is a button: a box collider of that size.
-		/// </summary>
-		static GameObject Item (Transform parent, string name, float y, string text, float width = 0, float height = 0) {
-			GameObject go = new GameObject (name);
-			go.transform.parent = parent;
-			go.transform.localPosition = new Vector3 (0, y, 0);
-			if (text != null)
-				go.AddComponent<TextMesh> ().text = text;
-			if (width > 0) {
-				go.transform.localScale = new Vector3 (width, height, 1);
-				go.AddComponent<BoxCollider> ();
-			}
-			return go;
 		}
 	}
 }
