@@ -97,6 +97,13 @@ namespace Game.Tests
 			Host.Frame ();
 		}
 
+		/// <summary>
+		/// The list's panel of a category's level.
+		/// </summary>
+		public static UIInfoLevel Panel (int category, int level) {
+			return MainLoader.instance.uiUpdater.challengeList.categoryItems [category].GetSubItems () [level];
+		}
+
 		public static Level Challenge (int id) {
 			return GameDataHolder.instance.challengeLevels [id];
 		}

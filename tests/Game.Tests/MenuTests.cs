@@ -7,10 +7,6 @@ namespace Game.Tests
 {
 	public class MenuTests
 	{
-		static UIInfoLevel Panel (int category, int level) {
-			return MainLoader.instance.uiUpdater.challengeList.categoryItems [category].GetSubItems () [level];
-		}
-
 		static void Tap (UIItem item) {
 			Host.Tap (item.rect.center.x, item.rect.center.y);
 		}
@@ -43,7 +39,7 @@ namespace Game.Tests
 			StartInTheList ();
 			Tap (MainLoader.instance.uiUpdater.challengeList.categoryItems [0].GetThisUIItem ().GetLevelButtonPlay ());
 			// Level 2 needs 2 points: its VIP button asks to unlock it for 3 cards.
-			Tap (Panel (0, 2).GetLevelButtonVipCard ());
+			Tap (Game.Panel (0, 2).GetLevelButtonVipCard ());
 			Assert.Contains ("using VIP cards", Object.FindObjectOfType<PopupController> ().popupText.text);
 			Game.TapPopup (1);
 			Assert.Contains ("enough vip cards", Object.FindObjectOfType<PopupController> ().popupText.text);
@@ -70,18 +66,18 @@ namespace Game.Tests
 				Game.RunUntilLoaded ();
 				Game.OpenChallenges ();
 				Tap (MainLoader.instance.uiUpdater.challengeList.categoryItems [0].GetThisUIItem ().GetLevelButtonPlay ());
-				Tap (Panel (0, 2).GetLevelButtonVipCard ());
+				Tap (Game.Panel (0, 2).GetLevelButtonVipCard ());
 				Game.TapPopup (1);
 
 				Assert.Equal (2, PlayerDataHolder.instance.premiumPoints);
 				Assert.False (Game.Challenge (2).isLockedByPoints);
-				Assert.True (Panel (0, 2).GetLevelButtonPlay ().GetTransform ().gameObject.activeSelf);
+				Assert.True (Game.Panel (0, 2).GetLevelButtonPlay ().GetTransform ().gameObject.activeSelf);
 				Assert.Equal ("2", GameObject.Find ("VipCount").GetComponent<TextMesh> ().text);
 				PlayerPrefs.Save ();
 
 				Game.Start (prefs);
 				Assert.False (Game.Challenge (2).isLockedByPoints);
-				Assert.True (Panel (0, 2).GetLevelButtonPlay ().GetTransform ().gameObject.activeSelf);
+				Assert.True (Game.Panel (0, 2).GetLevelButtonPlay ().GetTransform ().gameObject.activeSelf);
 			} finally {
 				File.Delete (prefs);
 			}
@@ -94,19 +90,19 @@ namespace Game.Tests
 			Game.Challenge (0).TimeLockCheck (true);
 			MainLoader.instance.uiUpdater.challengeList.UpdateOneLevel (Game.Challenge (0), 0);
 			Tap (MainLoader.instance.uiUpdater.challengeList.categoryItems [0].GetThisUIItem ().GetLevelButtonPlay ());
-			Tap (Panel (0, 0).GetLevelButtonWater ());
+			Tap (Game.Panel (0, 0).GetLevelButtonWater ());
 			Game.TapPopup (1);
 
 			Assert.False (Game.Challenge (0).isLockedByTime);
 			Assert.Equal (5 - Game.Challenge (0).costToUnlockWater, PlayerDataHolder.instance.waterBottles);
-			Assert.True (Panel (0, 0).GetLevelButtonPlay ().GetTransform ().gameObject.activeSelf);
+			Assert.True (Game.Panel (0, 0).GetLevelButtonPlay ().GetTransform ().gameObject.activeSelf);
 		}
 
 		[Fact]
 		public void ThePlayButtonOfAFreeLevelStartsIt () {
 			StartInTheList ();
 			Tap (MainLoader.instance.uiUpdater.challengeList.categoryItems [0].GetThisUIItem ().GetLevelButtonPlay ());
-			Tap (Panel (0, 1).GetLevelButtonPlay ());
+			Tap (Game.Panel (0, 1).GetLevelButtonPlay ());
 			Assert.Equal (1, GameDataHolder.instance.currentLevelID);
 			Assert.Equal (ELevelType.challengeLevel, GameDataHolder.instance.currentLevelTypePlaying);
 			Assert.Equal (1, GameDataHolder.instance.lastResults.levelID);
