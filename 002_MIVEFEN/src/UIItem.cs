@@ -7,7 +7,7 @@ using UnityEngine;
 /// _transformType anchor of its container, or of the item _pareID when given, then moved by
 /// _position. With _enebledBack it gets a background: the _backTexture quad with a collider.
 /// A container laid out upVertical stacks its children from the top, and with _haveAutoResize
-/// grows downwards to hold them.
+/// grows downwards to hold them; past its own container, a drag scrolls it (UIListSwipe).
 /// </summary>
 public class UIItem {
 	int ID;
@@ -103,8 +103,16 @@ public class UIItem {
 		if (container != null && container.childLayout == ELayuotChildren.upVertical) {
 			y = c.yMax - container.layoutFilled - h + position.y;
 			container.layoutFilled += h;
-			if (container.autoResize && container.layoutFilled > c.height)
+			if (container.autoResize && container.layoutFilled > c.height) {
 				container.rect = new Rect (c.x, c.yMax - container.layoutFilled, c.width, container.layoutFilled);
+				// Grown past its own container, it becomes a list that a drag over it moves.
+				UIListSwipe list = container.itemTransform.GetComponent<UIListSwipe> ();
+				if (list == null) {
+					list = container.itemTransform.gameObject.AddComponent<UIListSwipe> ();
+					container.itemTransform.gameObject.AddComponent<BoxCollider> ().size = new Vector3 (c.width, c.height, 1);
+				}
+				list.range += container.layoutFilled - c.height;
+			}
 		}
 		rect = new Rect (x, y, w, h);
 

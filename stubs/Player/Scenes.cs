@@ -87,11 +87,12 @@ namespace PlayerStandIn
 		/// pixel. The top bar (counters, name, page buttons spread evenly) stays; below it one page
 		/// of group 0 shows: PlayMenu, the challenges page (the UI items join it), the shop, whose
 		/// own pages (group 1) hold the shop items and whose outer tabs keep to the edges, or the
-		/// player's page.
+		/// player's page. The UI camera stands 5 before the items' root, so the menu's 10-unit drag
+		/// ray reaches the challenge lists (z 2).
 		/// </summary>
 		static void MenuScene () {
 			Camera ui = NewCamera ("UICamera", "UICamera", true);
-			ui.transform.position = new Vector3 (0, 0, -10);
+			ui.transform.position = new Vector3 (0, 0, -5);
 			ui.orthographicSize = Screen.height / 2f;
 			Camera popup = NewCamera ("PopupCamera", "PopupCamera", true);
 			popup.transform.position = new Vector3 (0, 0, -10);
@@ -349,12 +350,12 @@ namespace PlayerStandIn
 
 		/// <summary>
 		/// Scene 0's kept objects: the reminder scheduler, and the rater with its window (inactive), whose
-		/// buttons sit before the menu's UI camera at z -5.
+		/// buttons sit at z -4, just in front of the menu's UI camera (z -5).
 		/// </summary>
 		static void RaterAndNotifications () {
 			new GameObject ("NotificationMain").AddComponent<NotificationMain> ();
 			MIVEFEN.Rater.Example.RaterExample rater = new GameObject ("RaterExample").AddComponent<MIVEFEN.Rater.Example.RaterExample> ();
-			rater.raterWindow = Node ("RaterWindow", rater.transform, 0, 200, -5);
+			rater.raterWindow = Node ("RaterWindow", rater.transform, 0, 200, -4);
 			Label ("Text", rater.raterWindow.transform, 0, 0).text = "How do you like the game?";
 			string[] texts = { "Button45", "Love it: 4-5 stars", "Button13", "Not really: 1-3 stars", "ButtonLater", "Later" };
 			for (int i = 0; i < 3; i++) {

@@ -35,6 +35,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ADragUpTheListBringsCategory3sPlayButtonOnScreenAndADragDownAtTheTopMovesNothing () {
+			StartInTheList ();
+			UIInfoCategory third = MainLoader.instance.uiUpdater.challengeList.categoryItems [2];
+			Transform play = third.GetThisUIItem ().GetLevelButtonPlay ().GetTransform ();
+			Camera ui = MainMenuController.instance.UICamera;
+			Vector3 built = ui.WorldToScreenPoint (play.position);
+			Assert.True (built.y < 0);
+
+			Host.Swipe (540, 1100, 540, 300, 0.5f);
+			Assert.Equal (built, ui.WorldToScreenPoint (play.position));
+
+			Host.Swipe (540, 300, 540, 1100, 0.5f);
+			Vector3 at = ui.WorldToScreenPoint (play.position);
+			// Up until the list's bottom meets its container's.
+			Assert.Equal (UIItemsController.Instance.GetUIItem (3003).rect.height - UIItemsController.Instance.GetUIItem (3000).rect.height, at.y - built.y, 2);
+			Assert.False (UIItemsController.Instance.GetUIItem (third.GetButtonTargetID ()).GetTransform ().gameObject.activeSelf);
+			Host.Tap (at.x, at.y);
+			Assert.True (UIItemsController.Instance.GetUIItem (third.GetButtonTargetID ()).GetTransform ().gameObject.activeSelf);
+		}
+
+		[Fact]
 		public void TooFewVipCardsLeaveAPointsLockAndEscapeClosesThePopupThenGoesBackThenAsksToQuit () {
 			StartInTheList ();
 			Tap (MainLoader.instance.uiUpdater.challengeList.categoryItems [0].GetThisUIItem ().GetLevelButtonPlay ());
