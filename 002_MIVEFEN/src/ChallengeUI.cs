@@ -207,7 +207,7 @@ public class ChallengeUI : MonoBehaviour
 	/// Builds two full-screen popups that start hidden. The result popup, id+20, shows the win or
 	/// lose banner, the shots used against the maximum, and an OK button. OK opens the rewards
 	/// popup, id+29, which shows the reward holders and a claim button. The IDs used run from id+20
-	/// to id+42, so a second UI given an id less than 43 apart would reuse IDs.
+	/// to id+48, so a second UI given an id less than 49 apart would reuse IDs.
 	/// </summary>
 	public void MakeEndGamePopUp(int id = 0)
 	{
@@ -712,7 +712,7 @@ public class ChallengeUI : MonoBehaviour
 			
 			//FIRST REWARD HOLDER
 			int currentHolder = UIItemsController.Instance.CreateUIItem(new UIItem( 
-				id+36+i,//int _ID, 
+				id+33+4*i,//int _ID, 
 				"", //string _name, 
 				(id+30),//int containerID, 
 				false,//bool collisionEnabled,
@@ -740,9 +740,9 @@ public class ChallengeUI : MonoBehaviour
 			
 			//ADD ICON REWARD TYPE
 			UIItemsController.Instance.CreateUIItem(new UIItem(
-				id+37+i,//int _ID, 
+				id+34+4*i,//int _ID, 
 				"", //string _name, 
-				(id+36+i),//int containerID, 
+				(id+33+4*i),//int containerID, 
 				true,//bool collisionEnabled,
 				-1,//int linkedPopUp, 
 				EsnapType.upperLeft, //EsnapType nowSnap, 
@@ -768,9 +768,9 @@ public class ChallengeUI : MonoBehaviour
 			
 			//ADD ICON TYPE ICON
 			int rW3 = UIItemsController.Instance.CreateUIItem(new UIItem(
-				id+38+i,//int _ID, 
+				id+35+4*i,//int _ID, 
 				"", //string _name, 
-				(id+36+i),//int containerID, 
+				(id+33+4*i),//int containerID, 
 				true,//bool collisionEnabled,
 				-1,//int linkedPopUp, 
 				EsnapType.upperLeft, //EsnapType nowSnap, 
@@ -796,9 +796,9 @@ public class ChallengeUI : MonoBehaviour
 			
 			//FIRST REWARD 
 			int rW4 = UIItemsController.Instance.CreateUIItem(new UIItem( 
-				id+39+i,//int _ID, 
+				id+36+4*i,//int _ID, 
 				"", //string _name, 
-				(id+36+i),//int containerID, 
+				(id+33+4*i),//int containerID, 
 				false,//bool collisionEnabled,
 				-1,//int linkedPopUp, 
 				EsnapType.upperLeft, //EsnapType nowSnap, 

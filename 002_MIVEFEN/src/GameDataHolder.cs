@@ -107,8 +107,8 @@ public class GameDataHolder : MonoBehaviour
 		Player[] choosedPlayers = new Player[4];
 		for(int i=100,j=0;j<4 && i>0;i--)
 		{
-			// The int Range excludes its upper bound, so it gives 0 to Count - 2.
-			int playerID = Random.Range (0, players.Count - 1);
+			// The int Range excludes its upper bound, so it gives 0 to Count - 1.
+			int playerID = Random.Range (0, players.Count);
 			bool count = false;
 			for(int k=0;k<4;k++)
 			{
@@ -265,7 +265,8 @@ public class GameDataHolder : MonoBehaviour
 		Loader.instance.UpdateLoadingText();
 		loadingState = false;
 		ID = 0;
-		// Challenge levels and then balls stop at the first id that returns null.
+		// Each kind of level, the balls, the shop items and the level groups stop at the first id
+		// that returns null.
 		while (!loadingState) {
 			Level l = mainLoader.playerPrefsController.LoadLevelData(ELevelType.challengeLevel, ID);
 			if (l == null)
@@ -276,6 +277,11 @@ public class GameDataHolder : MonoBehaviour
 			challengeLevels[ID] = l;
 			ID++;
 		}
+		Level saved;
+		for (ID = 0; (saved = mainLoader.playerPrefsController.LoadLevelData(ELevelType.trainingLevel, ID)) != null; ID++)
+			trainingLevels[ID] = saved;
+		for (ID = 0; (saved = mainLoader.playerPrefsController.LoadLevelData(ELevelType.tournamentLevel, ID)) != null; ID++)
+			tournamentLevels[ID] = saved;
 		yield return null;
 		Loader.instance.UpdateLoadingText();
 		loadingState = false;
@@ -291,6 +297,12 @@ public class GameDataHolder : MonoBehaviour
 			allBalls[ID] = b;
 			ID++;
 		}
+		ShopItem savedItem;
+		for (ID = 0; (savedItem = mainLoader.playerPrefsController.LoadShopItemData(ID)) != null; ID++)
+			shopItems[ID] = savedItem;
+		LevelGroup savedGroup;
+		for (ID = 0; (savedGroup = mainLoader.playerPrefsController.LoadLevelGroup(ID)) != null; ID++)
+			levelGroups[ID] = savedGroup;
 		yield return null;
 		Loader.instance.UpdateLoadingText();
 		yield return null;

@@ -4,7 +4,7 @@ using MIVEFEN.Notifications.Internal;
 
 /// <summary>
 /// Persistent notification scheduler. Awake runs Init, so every launch clears pending notifications
-/// before the one-time scheduling check.
+/// and schedules the reminders again, from now.
 /// </summary>
 public class NotificationMain : NotificationsBase<NotificationMain> {
 
@@ -22,8 +22,7 @@ public class NotificationMain : NotificationsBase<NotificationMain> {
 	public void Init() {
 		InitInternal();
 
-		// RemoveAll runs before AskForNotifs. After the first launch AskedForNotifs stays true, so
-		// nothing is rescheduled and later launches leave no reminders queued.
+		// RemoveAll runs before AskForNotifs, which schedules the reminders again.
 		ClearAll();
 		AskForNotifs();
 	}
@@ -42,12 +41,10 @@ public class NotificationMain : NotificationsBase<NotificationMain> {
 
 	public void AskForNotifs() {
 		if( !AskedForNotifs ) {
-			// The flag is set before scheduling, so a failure while scheduling is not retried on a
-			// later launch.
 			AskedForNotifs = true;
-			SetReminderNotifs();
-			SetStandardReminderNotifs();
 		}
+		SetReminderNotifs();
+		SetStandardReminderNotifs();
 	}
 
 	void SetReminderNotifs() {

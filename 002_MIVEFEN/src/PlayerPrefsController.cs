@@ -73,6 +73,14 @@ public class PlayerPrefsController : MonoBehaviour {
 		PlayerPrefs.SetString ("ShopItem" + s.ID, JsonMapper.ToJson (s));
 	}
 
+	public ShopItem LoadShopItemData (int id) {
+		return Load<ShopItem> ("ShopItem" + id);
+	}
+
+	public LevelGroup LoadLevelGroup (int id) {
+		return Load<LevelGroup> ("LevelGroup" + id);
+	}
+
 	public void SaveAchievementInfo (AchievementInfo a) {
 		PlayerPrefs.SetInt ("AchievementUnlocked" + a.ID, a.unlocked ? 1 : 0);
 		PlayerPrefs.SetInt ("AchievementClaimed" + a.ID, a.rewardClaimed ? 1 : 0);

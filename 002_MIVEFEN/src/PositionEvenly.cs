@@ -31,7 +31,7 @@ public class PositionEvenly : MonoBehaviour {
 		float interMargin = (screenWidth - totalWidth - marginLeft - marginRight) / (buttons.Length - 1);
 
 		// Starts at the left margin, assuming the camera is centred at x=0.
-		float currentx = -(screenWidth - marginLeft - marginRight) / 2;
+		float currentx = -screenWidth / 2 + marginLeft;
 
 		for (int i = 0; i < buttons.Length; i++) {
 

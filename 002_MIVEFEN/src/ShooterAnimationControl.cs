@@ -33,7 +33,7 @@ public class ShooterAnimationControl : MonoBehaviour
 	{
 		// TransformPoint uses this transform, not the hips' parent, so this is correct only if
 		// hips is a direct child.
-		hipsLastPos = transform.TransformPoint( hips.localPosition );
+		hipsPos = transform.TransformPoint( hips.localPosition );
 	}
 	
 	public void StopControl()

@@ -66,6 +66,13 @@ namespace Game.Tests
 			Game.Start ();
 			Game.RunUntilLoaded ();
 			Assert.Equal (new[] { -339.5f, 0, 339.5f }, new[] { "PlayButton", "ShopButton", "PlayerButton" }.Select (b => GameObject.Find (b).transform.position.x));
+			// Unequal margins: the first button starts at the left one and the last ends at the right one.
+			PositionEvenly row = new GameObject ("Row").AddComponent<PositionEvenly> ();
+			row.buttons = new[] { new GameObject ().transform, new GameObject ().transform };
+			row.marginLeft = 100;
+			row.marginRight = 300;
+			Host.Frame ();
+			Assert.Equal (new[] { -439.5f, 239.5f }, row.buttons.Select (b => b.position.x));
 			Host.Tap (540, 1720);
 			Host.Frame ();
 			Assert.Equal (-370, GameObject.Find ("FreeTab").transform.position.x);

@@ -70,6 +70,8 @@ namespace Game.Tests
 			Assert.Equal ("Congratulations! You won!", Text (21));
 			Assert.Equal ("2", Text (35));
 			Assert.Equal (new[] { true, true, false, true }, ChallengeUI.instance.rewardsCont.Select (c => c [0].GetTransform ().gameObject.activeSelf));
+			// Each reward's items keep their own ids.
+			Assert.All (ChallengeUI.instance.rewardsCont.SelectMany (c => c), item => Assert.Same (item, UIItemsController.Instance.GetUIItem (item.GetID ())));
 			Assert.Equal ("You Won !", Panel ().winlooseText.text);
 			Assert.Equal ("7", Panel ().aimsText.text);
 			Assert.Equal ("icon_water", Panel ().reward1.material.mainTexture.name);

@@ -8,7 +8,7 @@ namespace Game.Tests
 	public class NotificationTests
 	{
 		[Fact]
-		public void RemindersAreScheduledAtTheFirstLaunchOnlyAndClearedAtEachStart () {
+		public void RemindersAreClearedAndScheduledAgainAtEachStart () {
 			string prefs = Path.GetTempFileName ();
 			try {
 				Game.Start (prefs);
@@ -25,7 +25,7 @@ namespace Game.Tests
 				}
 				PlayerPrefs.Save ();
 				Game.Start (prefs);
-				Assert.Empty (AndroidNotifications.Pending);
+				Assert.Equal (6, AndroidNotifications.Pending.Count);
 			} finally {
 				File.Delete (prefs);
 			}

@@ -59,6 +59,11 @@ namespace Game.Tests
 			Player[] contestants = cup.GetTournamentInfo ().contestants;
 			Assert.Equal (4, contestants.Distinct ().Count ());
 			Assert.All (contestants, p => Assert.Contains (p, GameDataHolder.instance.players.Values));
+
+			// Four players are just enough.
+			for (int id = 4; id < 8; id++)
+				GameDataHolder.instance.players.Remove (id);
+			Assert.Equal (4, GameDataHolder.instance.ChooseRandomPlayerForTournament ().Distinct ().Count ());
 		}
 	}
 }

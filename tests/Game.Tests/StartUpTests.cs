@@ -39,6 +39,10 @@ namespace Game.Tests
 				Game.Start (prefs);
 				Game.Challenge (0).scoreTrophies = 3;
 				Game.Challenge (1).name = "Renamed";
+				GameDataHolder.instance.trainingLevels [0].scoreTrophies = 2;
+				GameDataHolder.instance.tournamentLevels [0].scoreTrophies = 1;
+				GameDataHolder.instance.shopItems [5].price = 3;
+				GameDataHolder.instance.levelGroups [1].name = "Paris";
 				MainLoader.instance.StartCoroutine (GameDataHolder.instance.SaveData ());
 				PlayerPrefs.SetString ("Text0", "Kick");
 				PlayerPrefs.Save ();
@@ -49,6 +53,8 @@ namespace Game.Tests
 				Assert.Equal ("Kick", GameDataHolder.instance.GetText (0));
 				Assert.Equal ("Renamed", Game.Challenge (1).GetName ());
 				Assert.Equal (3, Game.Challenge (0).scoreTrophies);
+				Assert.Equal (new object[] { 2, 1, 3, "Paris" }, new object[] { GameDataHolder.instance.trainingLevels [0].scoreTrophies,
+					GameDataHolder.instance.tournamentLevels [0].scoreTrophies, GameDataHolder.instance.shopItems [5].price, GameDataHolder.instance.levelGroups [1].name });
 				Game.RunUntilLoaded ();
 				Game.OpenChallenges ();
 				Assert.Contains ("Progress: \\n33%", Host.Describe ());

@@ -14,6 +14,7 @@ namespace MIVEFEN.Rater.Controller {
         /// </summary>
         public static void GetText(WWW request, Action<string> onSuccess, Action<string> onFailure) {
             if (Application.internetReachability == NetworkReachability.NotReachable) {
+                request.Dispose();
                 onFailure("No internet");
                 return;
             }
