@@ -28,13 +28,13 @@ namespace UnityStandIn {
 			Resources.cache.Remove("prefab:" + path);
 		}
 
-		// Defaults to the first 002_MIVEFEN/Resources found walking up from the program and from the current directory.
+		// Defaults to the first Resources folder found walking up from the program and from the current directory.
 		public static string ResourcesFolder {
 			get {
 				if (resources != null) return resources;
 				foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
 					for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent) {
-						string p = Path.Combine(d.FullName, "002_MIVEFEN", "Resources");
+						string p = Path.Combine(d.FullName, "Resources");
 						if (Directory.Exists(p)) return resources = p;
 					}
 				return null;
