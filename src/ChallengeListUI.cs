@@ -47,7 +47,7 @@ public class ChallengeListUI : UIControl {
 
 	private void GetInfo() {
 		int levelNumber = 0;
-		int categoryGetter = -1;
+		int categoryIndex = -1;
 		int positioner = 0;
 
 		// Both lookup arrays have one entry per challenge level and are indexed by the level's
@@ -58,19 +58,17 @@ public class ChallengeListUI : UIControl {
 		foreach(Level l in loader.gameDataHolder.challengeLevels.Values) {
 			// This relies on the levels coming out of challengeLevels ordered by group, with
 			// groups starting at 0 and rising by exactly 1. A group that is skipped or out of
-			// order would leave categoryGetter pointing at the wrong category.
-			if(l.group > categoryGetter) {
+			// order would leave categoryIndex pointing at the wrong category.
+			if(l.group > categoryIndex) {
 				positioner = 0;
-				// categoryGetter goes up by one at each new group, so category indices stay dense
+				// categoryIndex goes up by one at each new group, so category indices stay dense
 				// from 0 no matter what the group values are.
-				categoryGetter++;
+				categoryIndex++;
 
 				// add to category
-				UIInfoCategory t = new UIInfoCategory(categoryGetter, true);
-				categoryItems.Add(t);
+				categoryItems.Add(new UIInfoCategory(categoryIndex, true));
 			}
-			UIInfoLevel tt = new UIInfoLevel();
-			categoryItems[categoryGetter].GetSubItems().Add(tt);
+			categoryItems[categoryIndex].GetSubItems().Add(new UIInfoLevel());
 
 			// levelNumber is the level's index in dictionary order. Later methods use this same
 			// index as levelNumber and levelPointer.
@@ -129,16 +127,16 @@ public class ChallengeListUI : UIControl {
 		// uses IDs 3500 to 3547.
 		int iDM = 3500;
 
-		// picWithCategoryN is the global level index across all categories. It must stay in the
+		// levelIndex is the global level index across all categories. It must stay in the
 		// same order as GetInfo so that GetLevel, playLevel and listofLevelsCategories all refer
 		// to the same level.
-		int picWithCategoryN = 0;
+		int levelIndex = 0;
 
-		Vector2 bachWaterSize = screenSize;
-		bachWaterSize.y *= 0.1f;
-		bachWaterSize.x = bachWaterSize.y;
+		Vector2 backButtonSize = screenSize;
+		backButtonSize.y *= 0.1f;
+		backButtonSize.x = backButtonSize.y;
 
-		Vector2 simpleSize = bachWaterSize;
+		Vector2 simpleSize = backButtonSize;
 		simpleSize.x = screenSize.x;
 		simpleSize.y *= 0.4f;
 		// margin is overwritten here with 4% of the screen height, which replaces the initial
@@ -155,7 +153,6 @@ public class ChallengeListUI : UIControl {
 		int parentId = UIItemsController.Instance.GetUIItem(mainContainer).GetID();
 		
 		Vector2 trofySize = levelButtonSize;
-		trofySize = levelButtonSize;
 		trofySize.y *= 0.75f;
 		// A trophy is a quarter of the panel height, because 0.75 is split three ways. It is also
 		// square.
@@ -169,7 +166,7 @@ public class ChallengeListUI : UIControl {
 
 		for(int i = 0; i < categoryItems.Count; i++) {
 			//category
-			int ll = UIItemsController.Instance.CreateUIItem(new UIItem(
+			int categoryPageID = UIItemsController.Instance.CreateUIItem(new UIItem(
 					Id: iDM,
 					_parrentID: 0,
 					_createConna: false,
@@ -184,7 +181,7 @@ public class ChallengeListUI : UIControl {
 
 			// Stores the category page container so the category's play button can open it with
 			// openID.
-			categoryItems[i].SetButtonTargetID(ll);
+			categoryItems[i].SetButtonTargetID(categoryPageID);
 			
 				//back button
 			UIItemsController.Instance.CreateUIItem(new UIItem(
@@ -195,7 +192,7 @@ public class ChallengeListUI : UIControl {
 						_transformType: EsnapType.upperLeft,
 						_posType: EsnapType.lowerLeft,
 						_position: new Vector3(0f, 0f, 1f),
-						_size: bachWaterSize,
+						_size: backButtonSize,
 						_backTexture: "UISystem/icons/icon_back",
 						_actions: new UIAction(EMainActionType.openID, 3000, iDM, "challengeLevel", 0, transform)
 					)); 
@@ -242,7 +239,7 @@ public class ChallengeListUI : UIControl {
 							_posType: EsnapType.upperLeft,
 							_position: new Vector3(margin, 0, 1f),
 							_size: levelButtonSize,
-							_backTexture: "UISystem/" + loader.gameDataHolder.GetLevel(picWithCategoryN, "challengeLevel").GetLevelTextureAsString(),
+							_backTexture: "UISystem/" + loader.gameDataHolder.GetLevel(levelIndex, "challengeLevel").GetLevelTextureAsString(),
 							_crop: ETextureStyle.v2_retainAspectRatioCropToCenter
 						));
 				// The crop correction has to run after the item exists, because it needs the
@@ -332,7 +329,7 @@ public class ChallengeListUI : UIControl {
 							_persent: "100%,35%",
 							_backTexture: "UISystem/buttons/button_green",
 							_crop: ETextureStyle.tileX,
-						_actions: new UIAction(EMainActionType.playLevel, 0, 0, type: "challengeLevel", _positionJumper: picWithCategoryN)
+						_actions: new UIAction(EMainActionType.playLevel, 0, 0, type: "challengeLevel", _positionJumper: levelIndex)
 						));
 					// play text
 					UIItemsController.Instance.CreateUIItem(new UIItem(
@@ -371,7 +368,7 @@ public class ChallengeListUI : UIControl {
 							_persent: "100%,35%",
 							_backTexture: "UISystem/buttons/button_orange",
 							_crop: ETextureStyle.tileX,
-						_actions: new UIAction(EMainActionType.playLevel, 0, 0, type: "challengeLevel", _positionJumper: picWithCategoryN)
+						_actions: new UIAction(EMainActionType.playLevel, 0, 0, type: "challengeLevel", _positionJumper: levelIndex)
 						));
 					// 		//water up icon
 					UIItemsController.Instance.CreateUIItem(new UIItem(
@@ -389,7 +386,7 @@ public class ChallengeListUI : UIControl {
 							Id: iDM+9,
 							_parrentID: iDM+8,
 							_text: new UITextItem(
-								value: string.Empty + loader.gameDataHolder.GetLevel(picWithCategoryN, "challengeLevel").costToUnlockWater + "x", 
+								value: string.Empty + loader.gameDataHolder.GetLevel(levelIndex, "challengeLevel").costToUnlockWater + "x", 
 								scaleType: ETextScaleType.scaleX
 							),
 							_persent: "50%,35%",
@@ -428,7 +425,7 @@ public class ChallengeListUI : UIControl {
 							_persent: "100%,35%",
 							_backTexture: "UISystem/buttons/button_orange",
 							_crop: ETextureStyle.tileX,
-						_actions: new UIAction(EMainActionType.playLevel, 0, 0, type: "challengeLevel", _positionJumper: picWithCategoryN)
+						_actions: new UIAction(EMainActionType.playLevel, 0, 0, type: "challengeLevel", _positionJumper: levelIndex)
 						));
 					// 		//vip up icon
 					UIItemsController.Instance.CreateUIItem(new UIItem(
@@ -446,7 +443,7 @@ public class ChallengeListUI : UIControl {
 							Id: iDM+13,
 							_parrentID: iDM+12,
 							_text: new UITextItem(
-								value: string.Empty + loader.gameDataHolder.GetLevel(picWithCategoryN, "challengeLevel").sumOfCostVip + "x",
+								value: string.Empty + loader.gameDataHolder.GetLevel(levelIndex, "challengeLevel").sumOfCostVip + "x",
 								scaleType: ETextScaleType.scaleX
 							),
 							_persent: "50%,35%",
@@ -495,7 +492,7 @@ public class ChallengeListUI : UIControl {
 							_persent: "100%,20%",
 							_backTexture: "UISystem/buttons/button_orange",
 							_crop: ETextureStyle.tileX,
-							_text: new UITextItem(value: string.Empty + (k + 1) + " " + loader.gameDataHolder.GetLevel(picWithCategoryN, "challengeLevel").GetName(), fontId: 3, fontStyle: EFontStyle.ExoBold, scaleType: ETextScaleType.scaleXY)
+							_text: new UITextItem(value: string.Empty + (k + 1) + " " + loader.gameDataHolder.GetLevel(levelIndex, "challengeLevel").GetName(), fontId: 3, fontStyle: EFontStyle.ExoBold, scaleType: ETextScaleType.scaleXY)
 						));
 					// The tag is set on the text mesh of the level name.
 					UIItemsController.Instance.GetUIItem(levelInfoForChallengeCon).GetText().GetTextMesh().transform.tag = "ChallengePanel";
@@ -529,7 +526,7 @@ public class ChallengeListUI : UIControl {
 							_size: new Vector2(),
 							_persent: "40%,35%",
 							_backTexture: "UISystem/icons/icon_cup_white",
-							_text: new UITextItem(string.Empty + loader.gameDataHolder.GetLevel(picWithCategoryN, "challengeLevel").requiredPoints, 3, EFontStyle.ExoBold, EsnapType.middleRight, scaleType: ETextScaleType.none)
+							_text: new UITextItem(string.Empty + loader.gameDataHolder.GetLevel(levelIndex, "challengeLevel").requiredPoints, 3, EFontStyle.ExoBold, EsnapType.middleRight, scaleType: ETextScaleType.none)
 						));
 					// xp image
 					UIItemsController.Instance.CreateUIItem(new UIItem(
@@ -565,11 +562,11 @@ public class ChallengeListUI : UIControl {
 					iDM += 21;
 					
 					//passing level to another array for easier in future
-					listofLevelsCategories[picWithCategoryN] = i;
+					listofLevelsCategories[levelIndex] = i;
 					
 					// This must be incremented once per level, matching the per-level increment in
 					// GetInfo.
-					picWithCategoryN++;
+					levelIndex++;
 				}
 			
 				//level margin container
@@ -588,13 +585,13 @@ public class ChallengeListUI : UIControl {
 	}
 
 	private void CreateCategoriesPanels() {
-		Vector2 bachWaterSize = screenSize;
-		bachWaterSize.y *= 0.10f;
-		bachWaterSize.x = screenSize.x;
-		bachWaterSize.y *= 0.4f;
+		Vector2 spacerSize = screenSize;
+		spacerSize.y *= 0.10f;
+		spacerSize.x = screenSize.x;
+		spacerSize.y *= 0.4f;
 		// Recomputes margin in the same way as CreateLevelPanels, so the category panels and level
 		// panels share the same left offset.
-		margin = bachWaterSize.y;
+		margin = spacerSize.y;
 		
 		Vector2 categoryButtonSize = screenSize;
 		categoryButtonSize.y *= 0.76f;
@@ -602,7 +599,6 @@ public class ChallengeListUI : UIControl {
 		categoryButtonSize.x -= 2*margin;
 
 		Vector2 trofySize = categoryButtonSize;
-		trofySize = categoryButtonSize;
 		trofySize.y *= 0.75f;
 		trofySize.y /= 3f;
 		trofySize.x = trofySize.y;
@@ -629,14 +625,14 @@ public class ChallengeListUI : UIControl {
 			_transformType: EsnapType.upperLeft,
 			_posType: EsnapType.upperLeft,
 			_position: new Vector3(),
-			_size: bachWaterSize
+			_size: spacerSize
 		));
 
 		IDM = 3005;
 		
 		// There is one background per category index. More than five categories would throw
 		// IndexOutOfRangeException here.
-		string[] fakeDataForCateories = new string[]{
+		string[] categoryBackgroundPaths = new string[]{
 			"stadiums/1_Italy", 
 			"stadiums/2_France", 
 			"stadiums/3_Brasil", 
@@ -646,7 +642,7 @@ public class ChallengeListUI : UIControl {
 
 		for(int i = 0; i < categoryItems.Count; i++) {
 				// saving level btn
-				int picWithLevelBg = UIItemsController.Instance.CreateUIItem(new UIItem(
+				int categoryBackground = UIItemsController.Instance.CreateUIItem(new UIItem(
 						Id: IDM,
 						_parrentID: 3003,
 						_enebledBack: true,
@@ -654,12 +650,12 @@ public class ChallengeListUI : UIControl {
 						_posType: EsnapType.upperLeft,
 						_position: new Vector3(margin, 0, 1f),
 						_size: categoryButtonSize,
-						_backTexture: "UISystem/" + fakeDataForCateories[i],
+						_backTexture: "UISystem/" + categoryBackgroundPaths[i],
 						_crop: ETextureStyle.v2_retainAspectRatioCropToCenter
 					));
 				// Scale correction for the category background, the same as for the level
 				// backgrounds.
-				sclaeScript.CorectScale(UIItemsController.Instance.GetUIItem(picWithLevelBg).GetTransform(), TempSclale.retainAspectRatioCropToCenter);
+				sclaeScript.CorectScale(UIItemsController.Instance.GetUIItem(categoryBackground).GetTransform(), TempSclale.retainAspectRatioCropToCenter);
 				
 				//level shadow middle to top
 				UIItemsController.Instance.CreateUIItem(new UIItem(
@@ -676,7 +672,7 @@ public class ChallengeListUI : UIControl {
 					));
 			
 				//bLevels container
-				int bLevelContainer = UIItemsController.Instance.CreateUIItem(new UIItem(
+				int progressLabel = UIItemsController.Instance.CreateUIItem(new UIItem(
 						Id: IDM+2,
 						_parrentID: IDM+1,
 						_enebledBack: true,
@@ -707,9 +703,9 @@ public class ChallengeListUI : UIControl {
 
 
 			// save background
-			categoryItems[i].GetThisUIItem().SetBCGImageItem(UIItemsController.Instance.GetUIItem(picWithLevelBg));
+			categoryItems[i].GetThisUIItem().SetBCGImageItem(UIItemsController.Instance.GetUIItem(categoryBackground));
 			// save trofy icon
-			categoryItems[i].GetThisUIItem().SetTrophy(UIItemsController.Instance.GetUIItem(bLevelContainer));
+			categoryItems[i].GetThisUIItem().SetTrophy(UIItemsController.Instance.GetUIItem(progressLabel));
 			
 
 				// play button
@@ -871,7 +867,7 @@ public class ChallengeListUI : UIControl {
 				
 				
 				// category name
-				int categoryButton4 = UIItemsController.Instance.CreateUIItem(new UIItem(
+				int categoryNameText = UIItemsController.Instance.CreateUIItem(new UIItem(
 					Id: IDM+15,
 					_parrentID: IDM+3,
 					_persent: "95%,20%",
@@ -889,7 +885,7 @@ public class ChallengeListUI : UIControl {
 				));
 				
 				// timer for category
-				int categoryButton5 = UIItemsController.Instance.CreateUIItem(new UIItem(
+				int categoryTimerText = UIItemsController.Instance.CreateUIItem(new UIItem(
 					Id: IDM+16,
 					_parrentID: IDM+3,
 					_persent: "95%,20%",
@@ -937,9 +933,9 @@ public class ChallengeListUI : UIControl {
 						));
 					
 					// save texts
-				categoryItems[i].GetThisUIItem().SetLevelInfoName(UIItemsController.Instance.GetUIItem(categoryButton4));
+				categoryItems[i].GetThisUIItem().SetLevelInfoName(UIItemsController.Instance.GetUIItem(categoryNameText));
 				// The category timer and XP items are hidden once LockCategory unlocks play.
-				categoryItems[i].GetThisUIItem().SetLevelInfoTimer(UIItemsController.Instance.GetUIItem(categoryButton5));
+				categoryItems[i].GetThisUIItem().SetLevelInfoTimer(UIItemsController.Instance.GetUIItem(categoryTimerText));
 				categoryItems[i].GetThisUIItem().SetLevelInfoXP(UIItemsController.Instance.GetUIItem(xpChallengeText));
 				
 				
@@ -950,7 +946,7 @@ public class ChallengeListUI : UIControl {
 						_transformType: EsnapType.lowerLeft,
 						_posType: EsnapType.lowerLeft,
 						_position: new Vector3(),
-						_size: bachWaterSize
+						_size: spacerSize
 					));				
 					
 					// size for next level
@@ -966,7 +962,7 @@ public class ChallengeListUI : UIControl {
 			_transformType: EsnapType.lowerLeft,
 			_posType: EsnapType.lowerLeft,
 			_position: new Vector3(),
-			_size: bachWaterSize
+			_size: spacerSize
 		));
 	}
 
@@ -996,10 +992,10 @@ public class ChallengeListUI : UIControl {
 		bool hasLevelLock = false;
 		
 		// send is level is lock or unlock
-		int costValueY = loader.playerDataHolder.globalScore;
+		int playerScore = loader.playerDataHolder.globalScore;
 		
 		// lock level for globalScore //
-		if(l.isLockedByPoints && l.requiredPoints > costValueY) {
+		if(l.isLockedByPoints && l.requiredPoints > playerScore) {
 			LockLevelButton(l, levelPointer, false, true, false);
 			hasLevelLock = true;
 		}
@@ -1047,7 +1043,7 @@ public class ChallengeListUI : UIControl {
 	public void UpdateCategoryPercentText(int levelNumber, float score) {
 		int CategoryPointer = listofLevelsCategories[levelNumber];
 
-		int scoreXp = 0;
+		int categoryTrophies = 0;
 
 		int levelNumber2 = 0;
 		// Levels are counted in the same dictionary order used by GetInfo, so levelNumber2 lines
@@ -1055,29 +1051,29 @@ public class ChallengeListUI : UIControl {
 		// each call.
 		foreach(Level l in loader.gameDataHolder.challengeLevels.Values) {
 			if(listofLevelsCategories[levelNumber2] == CategoryPointer) {
-				scoreXp += l.scoreTrophies;
+				categoryTrophies += l.scoreTrophies;
 			}
 			levelNumber2++;
 		}
 		
 		// Each level can earn at most three trophies, so the maximum for a category is its level
 		// count times 3. Example: 4 levels give a maximum of 12.
-		float maxReal = categoryItems[CategoryPointer].GetSubItems().Count * 3;
+		float maxTrophies = categoryItems[CategoryPointer].GetSubItems().Count * 3;
 
-		// maxReal is a float, so this divides in floating point rather than truncating. Example: 7
+		// maxTrophies is a float, so this divides in floating point rather than truncating. Example: 7
 		// trophies of 12 gives 0.583, shown as 58%. A category with no sub items would divide by
 		// zero here.
-		float preOfTw = scoreXp/maxReal;
+		float progressPercent = categoryTrophies/maxTrophies;
 		
-		preOfTw *= 100;
+		progressPercent *= 100;
 
 		// Flooring means the text shows 100% only when every trophy in the category is earned.
-		preOfTw = Mathf.FloorToInt(preOfTw);
+		progressPercent = Mathf.FloorToInt(progressPercent);
 		
 		// This writes to the text of the item stored through SetTrophy in CreateCategoriesPanels,
 		// which is the progress label, not a cup icon. The score argument is not used. The
 		// percentage comes only from the summed scoreTrophies.
-		categoryItems[CategoryPointer].GetThisUIItem().GetTrophy().GetText().GetTextMesh().text = " Progress: \n" + preOfTw + "%";
+		categoryItems[CategoryPointer].GetThisUIItem().GetTrophy().GetText().GetTextMesh().text = " Progress: \n" + progressPercent + "%";
 	}
 
 	/// <summary>
