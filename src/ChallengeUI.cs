@@ -21,7 +21,7 @@ public class ChallengeUI : MonoBehaviour
 	public List<List<UIItem>> rewardsCont = new List<List<UIItem>>();
 	private float rewardXsize = 0;
 	
-	GameObject vincentVega;
+	GameObject rewardRow;
 	
 	public ChallengeUI()
 	{
@@ -48,7 +48,7 @@ public class ChallengeUI : MonoBehaviour
 		float xSize = screenSize.x * 0.2f;
 		float ySize = screenSize.y * 0.40f; 
 		
-		string buttonSize = ""+xSize+","+ySize+"";
+		string catcherSize = ""+xSize+","+ySize+"";
 		
 		int swipeCather1ID = UIItemsController.Instance.CreateUIItem(new UIItem( 
 			-10,//int _ID, 
@@ -61,7 +61,7 @@ public class ChallengeUI : MonoBehaviour
 			new Vector3(Screen.width/2f-xSize/2,Screen.height-ySize,0), //Vector3 startLocalPos,
 			0,//int color0,
 			new Vector2(),//Vector2 size, 
-			buttonSize,//string size = "", 
+			catcherSize,//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
 			null,//string texturePath = null, 
@@ -133,11 +133,11 @@ public class ChallengeUI : MonoBehaviour
 		Vector2 sizeOfMaxShotsBox = topBarSize;
 		// A square whose side is the bar height. It is used for the back button and as the basic
 		// unit of the layout.
-		Vector2 threeXSquareSize = sizeOfMaxShotsBox;
-		threeXSquareSize.x = threeXSquareSize.y;
+		Vector2 squareSize = sizeOfMaxShotsBox;
+		squareSize.x = squareSize.y;
 		// The shots box is a quarter of the width left after two squares. On a 1080 by 1920 screen
 		// the bar is 192 tall, so this gives (1080 - 384) × 0.25 = 174.
-		sizeOfMaxShotsBox.x = sizeOfMaxShotsBox.x-(threeXSquareSize.x*2);
+		sizeOfMaxShotsBox.x = sizeOfMaxShotsBox.x-(squareSize.x*2);
 		sizeOfMaxShotsBox.x = sizeOfMaxShotsBox.x*0.25f;
 		
 		maxShotsID = UIItemsController.Instance.CreateUIItem(new UIItem( 
@@ -180,7 +180,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperLeft, // EsnapType snapToType, 
 			new Vector3(0,0,1), //Vector3 startLocalPos,
 			0,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -213,13 +213,13 @@ public class ChallengeUI : MonoBehaviour
 	{
 		int containerID = id;
 		int doneShots = 0;
-		int mS = 0;
+		int maxShots = 0;
 		
 		if(control != null)
 		{
 			if(control.thisLevel != null)
 			{
-				mS = control.thisLevel.maxShots;
+				maxShots = control.thisLevel.maxShots;
 				// Shots used at build time. ShowRewards sets it again when the level ends.
 				doneShots = control.thisLevel.maxShots-control.shotsLeft;
 			}
@@ -229,22 +229,22 @@ public class ChallengeUI : MonoBehaviour
 		
 		topBarSize.y = topBarSize.y*0.1f;
 				
-		Vector2 threeXSquareSize = topBarSize;
-		threeXSquareSize.x = threeXSquareSize.y;
+		Vector2 squareSize = topBarSize;
+		squareSize.x = squareSize.y;
 		
 		// The button width is 1.5 times the bar height. With a bar height of 108 the button is 162
 		// by 108.
-		float backTextX = 1.5f;
+		float buttonWidthRatio = 1.5f;
 		
-		Vector2 twoXBackTextSize = topBarSize;
-		twoXBackTextSize.x = twoXBackTextSize.y;
-		twoXBackTextSize.x = twoXBackTextSize.x*backTextX;
+		Vector2 popupButtonSize = topBarSize;
+		popupButtonSize.x = popupButtonSize.y;
+		popupButtonSize.x = popupButtonSize.x*buttonWidthRatio;
 		
-		float doubleSquareYsize = twoXBackTextSize.y*2;
+		float doubleSquareYsize = popupButtonSize.y*2;
 		
 		// Half the bar height. The buttons are pulled down by this much so they hang half below
 		// the bottom edge of the board.
-		float shiftDoneShots = twoXBackTextSize.y/2;
+		float buttonDropOffset = popupButtonSize.y/2;
 		
 		//POP UP HOLDER
 		mainUIPopUpID = UIItemsController.Instance.CreateUIItem(new UIItem( 
@@ -309,9 +309,9 @@ public class ChallengeUI : MonoBehaviour
 			-1,//int linkedPopUp, 
 			EsnapType.lowerCenter, //EsnapType nowSnap, 
 			EsnapType.lowerCenter, // EsnapType snapToType, 
-			new Vector3(0,-shiftDoneShots,2), //Vector3 startLocalPos,
+			new Vector3(0,-buttonDropOffset,2), //Vector3 startLocalPos,
 			0,//int color0,
-			twoXBackTextSize,//Vector2 size, 
+			popupButtonSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -369,7 +369,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperRight, // EsnapType snapToType, 
 			new Vector3(0,0,2), //Vector3 startLocalPos,
 			0,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -397,7 +397,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperRight, // EsnapType snapToType, 
 			new Vector3(0,0,2), //Vector3 startLocalPos,
 			didLabelID,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -426,7 +426,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperRight, // EsnapType snapToType, 
 			new Vector3(0,0,2), //Vector3 startLocalPos,
 			doneShotsIcon,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -454,7 +454,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperLeft, // EsnapType snapToType, 
 			new Vector3(0,0,2), //Vector3 startLocalPos,
 			0,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -463,7 +463,7 @@ public class ChallengeUI : MonoBehaviour
 			ETextureStyle.none,//ETextureStyle textureStyle = ETextureStyle.none, 
 			ELayuotChildren.none,//ELayuotChildren childLayout = ELayuotChildren.none, 
 			null, //UIBorder border = null, 
-			  new UITextItem( ""+mS, 5, EFontStyle.ExoBold, EsnapType.middleCenter),//UITextItem uiText = null,
+			  new UITextItem( ""+maxShots, 5, EFontStyle.ExoBold, EsnapType.middleCenter),//UITextItem uiText = null,
 			null,//UIAction action = null, 
 			null,//UIAction[] actionList = null, 
 			false,//bool isPopUp = false, 
@@ -483,7 +483,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperLeft, // EsnapType snapToType, 
 			new Vector3(0,0,2), //Vector3 startLocalPos,
 			postMaxShotsID,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -567,9 +567,9 @@ public class ChallengeUI : MonoBehaviour
 			-1,//int linkedPopUp, 
 			EsnapType.lowerCenter, //EsnapType nowSnap, 
 			EsnapType.lowerCenter, // EsnapType snapToType, 
-			new Vector3(0,-shiftDoneShots,4), //Vector3 startLocalPos,
+			new Vector3(0,-buttonDropOffset,4), //Vector3 startLocalPos,
 			0,//int color0,
-			twoXBackTextSize,//Vector2 size, 
+			popupButtonSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -587,7 +587,7 @@ public class ChallengeUI : MonoBehaviour
 			));
 		
 		//FIRST REWARD HOLDER
-		Vector2 rewardTypeSize = threeXSquareSize;
+		Vector2 rewardTypeSize = squareSize;
 		// One reward holder is three bar-height squares wide: a plus icon, a type icon and a
 		// count. rewardXsize keeps this width for spacing the row in PositionRewards.
 		rewardTypeSize.x = rewardTypeSize.x*3;
@@ -631,7 +631,7 @@ public class ChallengeUI : MonoBehaviour
 			EsnapType.upperLeft, // EsnapType snapToType, 
 			new Vector3(0,0,2), //Vector3 startLocalPos,
 			0,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -657,9 +657,9 @@ public class ChallengeUI : MonoBehaviour
 			-1,//int linkedPopUp, 
 			EsnapType.upperLeft, //EsnapType nowSnap, 
 			EsnapType.upperLeft, // EsnapType snapToType, 
-			new Vector3(threeXSquareSize.y,0,2), //Vector3 startLocalPos,
+			new Vector3(squareSize.y,0,2), //Vector3 startLocalPos,
 			0,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -685,9 +685,9 @@ public class ChallengeUI : MonoBehaviour
 			-1,//int linkedPopUp, 
 			EsnapType.upperLeft, //EsnapType nowSnap, 
 			EsnapType.upperLeft, // EsnapType snapToType, 
-			new Vector3(threeXSquareSize.y*2,0,2), //Vector3 startLocalPos,
+			new Vector3(squareSize.y*2,0,2), //Vector3 startLocalPos,
 			0,//int color0,
-			threeXSquareSize,//Vector2 size, 
+			squareSize,//Vector2 size, 
 			"",//string size = "", 
 			0,//int rotation = 0, 
 			false,//bool flipTexture = false, 
@@ -708,7 +708,7 @@ public class ChallengeUI : MonoBehaviour
 		
 		for(int i = 1; i<4;i++)
 		{
-			List<UIItem> rW = new List<UIItem>();
+			List<UIItem> rewardItems = new List<UIItem>();
 			
 			//FIRST REWARD HOLDER
 			int currentHolder = UIItemsController.Instance.CreateUIItem(new UIItem( 
@@ -749,7 +749,7 @@ public class ChallengeUI : MonoBehaviour
 				EsnapType.upperLeft, // EsnapType snapToType, 
 				new Vector3(0,0,2), //Vector3 startLocalPos,
 				0,//int color0,
-				threeXSquareSize,//Vector2 size, 
+				squareSize,//Vector2 size, 
 				"",//string size = "", 
 				0,//int rotation = 0, 
 				false,//bool flipTexture = false, 
@@ -767,7 +767,7 @@ public class ChallengeUI : MonoBehaviour
 				));
 			
 			//ADD ICON TYPE ICON
-			int rW3 = UIItemsController.Instance.CreateUIItem(new UIItem(
+			int rewardIconID = UIItemsController.Instance.CreateUIItem(new UIItem(
 				id+35+4*i,//int _ID, 
 				"", //string _name, 
 				(id+33+4*i),//int containerID, 
@@ -775,9 +775,9 @@ public class ChallengeUI : MonoBehaviour
 				-1,//int linkedPopUp, 
 				EsnapType.upperLeft, //EsnapType nowSnap, 
 				EsnapType.upperLeft, // EsnapType snapToType, 
-				new Vector3(threeXSquareSize.y,0,2), //Vector3 startLocalPos,
+				new Vector3(squareSize.y,0,2), //Vector3 startLocalPos,
 				0,//int color0,
-				threeXSquareSize,//Vector2 size, 
+				squareSize,//Vector2 size, 
 				"",//string size = "", 
 				0,//int rotation = 0, 
 				false,//bool flipTexture = false, 
@@ -795,7 +795,7 @@ public class ChallengeUI : MonoBehaviour
 				));
 			
 			//FIRST REWARD 
-			int rW4 = UIItemsController.Instance.CreateUIItem(new UIItem( 
+			int rewardCountID = UIItemsController.Instance.CreateUIItem(new UIItem( 
 				id+36+4*i,//int _ID, 
 				"", //string _name, 
 				(id+33+4*i),//int containerID, 
@@ -803,9 +803,9 @@ public class ChallengeUI : MonoBehaviour
 				-1,//int linkedPopUp, 
 				EsnapType.upperLeft, //EsnapType nowSnap, 
 				EsnapType.upperLeft, // EsnapType snapToType, 
-				new Vector3(threeXSquareSize.y*2,0,2), //Vector3 startLocalPos,
+				new Vector3(squareSize.y*2,0,2), //Vector3 startLocalPos,
 				0,//int color0,
-				threeXSquareSize,//Vector2 size, 
+				squareSize,//Vector2 size, 
 				"",//string size = "", 
 				0,//int rotation = 0, 
 				false,//bool flipTexture = false, 
@@ -824,11 +824,11 @@ public class ChallengeUI : MonoBehaviour
 			
 			// Each list holds the holder, the type icon and the count, at indices 0, 1 and 2.
 			// MakeCorrectRewards and PositionRewards depend on this order.
-			rW.Add (UIItemsController.Instance.GetUIItem(currentHolder));
-			rW.Add (UIItemsController.Instance.GetUIItem(rW3));
-			rW.Add (UIItemsController.Instance.GetUIItem(rW4));
+			rewardItems.Add (UIItemsController.Instance.GetUIItem(currentHolder));
+			rewardItems.Add (UIItemsController.Instance.GetUIItem(rewardIconID));
+			rewardItems.Add (UIItemsController.Instance.GetUIItem(rewardCountID));
 			
-			rewardsCont.Add (rW);
+			rewardsCont.Add (rewardItems);
 		}
 		
 		// ..................................
@@ -905,19 +905,19 @@ public class ChallengeUI : MonoBehaviour
 				
 				// Reward type values above 2 select a ball. allBalls is indexed by the value minus
 				// 3, so value 3 maps to allBalls[0]. A value past the end of allBalls throws.
-				if((int)control.thisLevel.challengeBronzeRewardID > 2)
+				if(control.thisLevel.challengeBronzeRewardID > ERewardType.vipCard)
 				{
 					rewardsCont[0][1].GetTransform().renderer.material.mainTexture = Resources.Load("Textures/UISystem/"+control.mainLoader.gameDataHolder.allBalls[(int)control.thisLevel.challengeBronzeRewardID-3].texturePath, typeof(Texture2D))as Texture2D;
 					rewardsCont[0][2].GetText().GetTextMesh().text = ""+control.thisLevel.challengeBronzeRewardCount;
 				}
 				
-				if((int)control.thisLevel.challengeSilverRewardID > 2)
+				if(control.thisLevel.challengeSilverRewardID > ERewardType.vipCard)
 				{
 					rewardsCont[1][1].GetTransform().renderer.material.mainTexture = Resources.Load("Textures/UISystem/"+control.mainLoader.gameDataHolder.allBalls[(int)control.thisLevel.challengeSilverRewardID-3].texturePath, typeof(Texture2D))as Texture2D;
 					rewardsCont[1][2].GetText().GetTextMesh().text = ""+control.thisLevel.challengeSilverRewardCount;
 				}
 				
-				if((int)control.thisLevel.challengeGoldRewardID > 2)
+				if(control.thisLevel.challengeGoldRewardID > ERewardType.vipCard)
 				{
 					rewardsCont[2][1].GetTransform().renderer.material.mainTexture = Resources.Load("Textures/UISystem/"+control.mainLoader.gameDataHolder.allBalls[(int)control.thisLevel.challengeGoldRewardID-3].texturePath, typeof(Texture2D))as Texture2D;
 					rewardsCont[2][2].GetText().GetTextMesh().text = ""+control.thisLevel.challengeGoldRewardCount;
@@ -954,7 +954,7 @@ public class ChallengeUI : MonoBehaviour
 		
 		
 		int doneShots = 0;
-		int mS = 0;
+		int maxShots = 0;
 		
 		// The top bar is hidden before the popup is shown, so the two do not overlap.
 		Transform mainUITrans = UIItemsController.Instance.GetUIItem(mainUIHolderID).GetTransform();
@@ -975,14 +975,14 @@ public class ChallengeUI : MonoBehaviour
 		{
 			if(control.thisLevel != null)
 			{
-				mS = control.thisLevel.maxShots;
+				maxShots = control.thisLevel.maxShots;
 				// Shots used is maxShots minus shotsLeft. With 10 max and 3 left, 7 is shown. Both
 				// values stay 0 when there is no level.
 				doneShots = control.thisLevel.maxShots-control.shotsLeft;
 			}
 		}
 		
-		UIItemsController.Instance.GetUIItem(postMaxShotsID).GetText().GetTextMesh().text = ""+mS;
+		UIItemsController.Instance.GetUIItem(postMaxShotsID).GetText().GetTextMesh().text = ""+maxShots;
 		UIItemsController.Instance.GetUIItem(doneShotsID).GetText().GetTextMesh().text = ""+doneShots;
 		
 		if(control.thisLevel != null)
@@ -1040,19 +1040,19 @@ public class ChallengeUI : MonoBehaviour
 		}
 		//________________________________
 		
-		//create VicnentVega
-		vincentVega = new GameObject("vincentVega");
+		//create rewardRow
+		rewardRow = new GameObject("rewardRow");
 		// The new root starts at the trophy holder's position. The offsets below are measured from
 		// it, so the trophy holder is always the leftmost slot.
-		vincentVega.transform.position = rewardsToPosition[0].position;
+		rewardRow.transform.position = rewardsToPosition[0].position;
 		
-		Transform vincentVegaPar = null;
+		Transform rewardRowParent = null;
 		
 		for(int j = 0; j<rewardsToPosition.Count; j++)
 		{
 			// Only the last holder's old parent is kept. The root is attached to that parent at
 			// the end.
-			vincentVegaPar = rewardsToPosition[j].parent;
+			rewardRowParent = rewardsToPosition[j].parent;
 			// The holder is unparented before it is moved, so the world position set below is not
 			// changed by the old parent's transform.
 			rewardsToPosition[j].parent = null;
@@ -1064,26 +1064,26 @@ public class ChallengeUI : MonoBehaviour
 			screenPoint.x = screenPoint.x + j*rewardXsize;
 			Vector3 worldPos = UIItemsController.Instance.uiCamera.ScreenToWorldPoint(screenPoint);
 			rewardsToPosition[j].position = worldPos;
-			rewardsToPosition[j].parent = vincentVega.transform;
+			rewardsToPosition[j].parent = rewardRow.transform;
 			rewardsToPosition[j].gameObject.SetActive(true);
 		}
 		
 		// This runs after every holder has been reparented, so moving the root moves the whole row
 		// together.
-		Vector3 zeroCenter = vincentVega.transform.position;
+		Vector3 zeroCenter = rewardRow.transform.position;
 		Vector3 screenCenter = UIItemsController.Instance.uiCamera.WorldToScreenPoint(zeroCenter);
 		// Only x is recentred; y and depth come from the root's current screen point. With a
 		// screen width of 1080, three slots and rewardXsize 300, the left edge goes to 540 - 450 =
 		// 90.
 		screenCenter.x = (Screen.width / 2f) - ((rewardsToPosition.Count*rewardXsize) /2);
 		Vector3 translatedCenter = UIItemsController.Instance.uiCamera.ScreenToWorldPoint(screenCenter);
-		vincentVega.transform.position = translatedCenter;
+		rewardRow.transform.position = translatedCenter;
 		
-		// vincentVegaPar is null only if the last holder had no parent. In that case the root
+		// rewardRowParent is null only if the last holder had no parent. In that case the root
 		// stays at the scene root.
-		if(vincentVegaPar != null)
+		if(rewardRowParent != null)
 		{
-			vincentVega.transform.parent = vincentVegaPar;
+			rewardRow.transform.parent = rewardRowParent;
 		}
 	}
 
@@ -1096,9 +1096,8 @@ public class ChallengeUI : MonoBehaviour
 		shotsText.GetText().GetTextMesh().text= "shots left:"+shotsLeft;
 	}
 	
-	private	void CenterContainers(int scoreToGive = 0)
+	private	void CenterContainers(int gainedScore = 0)
 	{
-		int gainedScore = scoreToGive;
 		int oldScore = 0;
 		
 		if(control.thisLevel != null) oldScore = control.thisLevel.scoreTrophies;
