@@ -109,13 +109,13 @@ public class GameDataHolder : MonoBehaviour
 		{
 			// The int Range excludes its upper bound, so it gives 0 to Count - 1.
 			int playerID = Random.Range (0, players.Count);
-			bool count = false;
+			bool alreadyChosen = false;
 			for(int k=0;k<4;k++)
 			{
 				if(k != j && choosedIDs[k] == playerID)
-					count = true;
+					alreadyChosen = true;
 			}
-			if(!count)
+			if(!alreadyChosen)
 			{
 				choosedIDs[j] = playerID;
 				j++;
@@ -287,8 +287,7 @@ public class GameDataHolder : MonoBehaviour
 		loadingState = false;
 		ID = 0;
 		while (!loadingState) {
-			Ball b = new Ball ();
-			b = mainLoader.playerPrefsController.LoadBallData(ID);
+			Ball b = mainLoader.playerPrefsController.LoadBallData(ID);
 			if (b == null)
 			{
 				loadingState = true;

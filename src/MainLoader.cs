@@ -205,14 +205,14 @@ public class MainLoader : MonoBehaviour
 			yield return null;
 		}
 
-		DateTime timeW8 = DateTime.Now.AddSeconds (6);
+		DateTime adDeadline = DateTime.Now.AddSeconds (6);
 		while (!AdManager.TryShowEntryInterstitial ()) {
 
 			if (Time.time > MainLoader.Instance.loadedTime + cnt) {
 				Loader.instance.UpdateLoadingText ();
 				cnt++;
 			}
-			if (DateTime.Now > timeW8) {
+			if (DateTime.Now > adDeadline) {
 				break;
 			}
 			yield return null;
@@ -298,7 +298,7 @@ public class MainLoader : MonoBehaviour
 		yield return null;
 	}
 
-	private void PrivacyPolicyClosed(bool obj)
+	private void PrivacyPolicyClosed(bool accepted)
 	{
 		privacyPolicyClosed = true;
 	}

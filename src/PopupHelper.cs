@@ -361,7 +361,7 @@ public class PopupHelper : MonoBehaviour {
 			},
 			          (t) => {
 					MainMenuController.inputEnabled = true;
-					((ToShopButton)t.GetComponentInChildren<ToShopButton>()).OnClick();
+					t.GetComponentInChildren<ToShopButton>().OnClick();
 					Destroy(t.gameObject);
 					
 			},
@@ -404,7 +404,7 @@ public class PopupHelper : MonoBehaviour {
 			},
 			          (t) => {
 					MainMenuController.inputEnabled = true;
-					((ToShopButton)t.GetComponentInChildren<ToShopButton>()).OnClick();
+					t.GetComponentInChildren<ToShopButton>().OnClick();
 					Destroy(t.gameObject);
 					
 			},
@@ -448,7 +448,7 @@ public class PopupHelper : MonoBehaviour {
 			},
 			          (t) => {
 					MainMenuController.inputEnabled = true;
-					((ToShopButton)t.GetComponentInChildren<ToShopButton>()).OnClick();
+					t.GetComponentInChildren<ToShopButton>().OnClick();
 					Destroy(t.gameObject);
 					
 			},
@@ -488,7 +488,7 @@ public class PopupHelper : MonoBehaviour {
 			},
 			          (t) => {
 					MainMenuController.inputEnabled = true;
-					((ToShopButton)t.GetComponentInChildren<ToShopButton>()).OnClick();
+					t.GetComponentInChildren<ToShopButton>().OnClick();
 					Destroy(t.gameObject);
 					
 			},

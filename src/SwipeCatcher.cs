@@ -139,10 +139,10 @@ public class SwipeCatcher : Touchable {
 				int fingerCurveSide = GetDirectionToLine(fingerTr.GetFirstPoint(), middleCurvePoint, fingerTr.GetLastPoint());
 				Vector3 curveDirection = Vector3.Cross(fingerTr.GetFirstPoint()-fingerTr.GetLastPoint(), Vector3.forward);
 				curveDirection.Normalize();
-				Vector3 mSl = GlobalHelper.GetMiddleVector(fingerTr.GetFirstPoint(), fingerTr.GetLastPoint(), false, 0.1f);
+				Vector3 chordMiddlePoint = GlobalHelper.GetMiddleVector(fingerTr.GetFirstPoint(), fingerTr.GetLastPoint(), false, 0.1f);
 				// The bend size is the distance from the trail midpoint to the chord point given
 				// by GetMiddleVector.
-				float dist = Vector3.Distance(middleCurvePoint, mSl);
+				float dist = Vector3.Distance(middleCurvePoint, chordMiddlePoint);
 
 				Vector3 camPos = Camera.main.transform.localPosition;
 				float range = Mathf.Abs(camPos.z);
@@ -191,10 +191,10 @@ public class SwipeCatcher : Touchable {
 		}
 
 		int GetMaxX(int marker) {
-			Vector3 mouseDelta = Input.mousePosition;
+			Vector3 mousePosition = Input.mousePosition;
 			// World x at depth 10 updates maxX and minX. The marker argument is returned
 			// unchanged.
-			Vector3 vectorOnBallZ = Camera.main.ScreenToWorldPoint(new Vector3(mouseDelta.x, mouseDelta.y, 10));
+			Vector3 vectorOnBallZ = Camera.main.ScreenToWorldPoint(new Vector3(mousePosition.x, mousePosition.y, 10));
 			
 			if (vectorOnBallZ.x > maxX) maxX = vectorOnBallZ.x;
 			if (vectorOnBallZ.x < minX) minX = vectorOnBallZ.x;
@@ -211,11 +211,11 @@ public class SwipeCatcher : Touchable {
 			return res;
 		}
 
-		int GetDirectionToLine(Vector3 ft, Vector3 sd, Vector3 td) {
+		int GetDirectionToLine(Vector3 lineStart, Vector3 point, Vector3 lineEnd) {
 			int res = 0;
-			Vector2 A = new Vector2(ft.x, ft.y);
-			Vector2 B = new Vector2(sd.x, sd.y);
-			Vector3 C =  new Vector2(td.x, td.y);
+			Vector2 A = new Vector2(lineStart.x, lineStart.y);
+			Vector2 B = new Vector2(point.x, point.y);
+			Vector3 C =  new Vector2(lineEnd.x, lineEnd.y);
 			float angle = AngleDir(A, B, C);
 			if (angle > 0) res = 1;
 			else if (angle < 0) res = -1;

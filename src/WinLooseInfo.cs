@@ -48,13 +48,13 @@ public class WinLooseInfo : MonoBehaviour
 
 			// Indexed by reward type, so rewards of the same type add up into one slot; types must
 			// stay below 10.
-			int[] rewards = new int[10];
+			int[] rewardAmounts = new int[(int)ERewardType.REWARD_TYPES_COUNT];
 			if(r.rewardGoldNum > 0)
-				rewards[(int)r.rewardGoldType] = r.rewardGoldNum;
+				rewardAmounts[(int)r.rewardGoldType] = r.rewardGoldNum;
 			if(r.rewardSilverNum > 0)
-				rewards[(int)r.rewardSilverType] += r.rewardSilverNum;
+				rewardAmounts[(int)r.rewardSilverType] += r.rewardSilverNum;
 			if(r.rewardBronzeNum > 0)
-				rewards[(int)r.rewardBronzeType] += r.rewardBronzeNum;
+				rewardAmounts[(int)r.rewardBronzeType] += r.rewardBronzeNum;
 
 			// All three slots are hidden first and shown again in order for each type with an
 			// amount above zero; types past the third are counted in total but not shown.
@@ -66,27 +66,27 @@ public class WinLooseInfo : MonoBehaviour
 				reward3.transform.parent.gameObject.SetActive(false);
 			int num = 0;
 			int total = 0;
-			for(int i=0;i<rewards.Length;i++)
+			for(int i=0;i<rewardAmounts.Length;i++)
 			{
-				if(rewards[i] > 0)
+				if(rewardAmounts[i] > 0)
 				{
-					total += rewards[i];
+					total += rewardAmounts[i];
 					switch(num)
 					{
 					case 0:
 						reward1.transform.parent.gameObject.SetActive(true);
 						reward1.material.mainTexture = IconsHelper.GetRewardIcon((ERewardType)i);
-						reward1num.text = rewards[i].ToString ();
+						reward1num.text = rewardAmounts[i].ToString ();
 						break;
 					case 1:
 						reward2.transform.parent.gameObject.SetActive(true);
 						reward2.material.mainTexture = IconsHelper.GetRewardIcon((ERewardType)i);
-						reward2num.text = rewards[i].ToString ();
+						reward2num.text = rewardAmounts[i].ToString ();
 						break;
 					case 2:
 						reward3.transform.parent.gameObject.SetActive(true);
 						reward3.material.mainTexture = IconsHelper.GetRewardIcon((ERewardType)i);
-						reward3num.text = rewards[i].ToString ();
+						reward3num.text = rewardAmounts[i].ToString ();
 						break;
 					}
 					num++;
