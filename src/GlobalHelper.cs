@@ -12,10 +12,10 @@ public static class GlobalHelper {
 	}
 
 	/// <summary>
-	/// The point halfway from a to b; with flag, the point amount of the way instead.
+	/// The point halfway from a to b; with useAmount, the point amount of the way instead.
 	/// </summary>
-	public static Vector3 GetMiddleVector (Vector3 a, Vector3 b, bool flag, float amount) {
-		return Vector3.Lerp (a, b, flag ? amount : 0.5f);
+	public static Vector3 GetMiddleVector (Vector3 a, Vector3 b, bool useAmount, float amount) {
+		return Vector3.Lerp (a, b, useAmount ? amount : 0.5f);
 	}
 
 	/// <summary>

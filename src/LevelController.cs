@@ -90,7 +90,7 @@ public class LevelController : MonoBehaviour {
 				mainLoader.playerDataHolder.ChangeGlobalScores (0, counts [i]);
 			else if (types [i] == ERewardType.vipCard)
 				mainLoader.playerDataHolder.ChangeGlobalScores (0, 0, counts [i]);
-			else if ((int)types [i] > 2)
+			else if (types [i] > ERewardType.vipCard)
 				mainLoader.playerDataHolder.ChangeBalls ((BallType)types [i], counts [i]);
 		}
 		if (score > oldScore) {

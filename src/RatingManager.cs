@@ -43,11 +43,11 @@ using UnityEngine;
 		/// Counts calls across launches. On the fourth call the prompt is disabled permanently.
 		/// </summary>
 		public static void test4th() {
-			int a = PlayerPrefs.GetInt (prefsKey4hTime, 0);
-			a++;
-			PlayerPrefs.SetInt (prefsKey4hTime, a);
+			int callCount = PlayerPrefs.GetInt (prefsKey4hTime, 0);
+			callCount++;
+			PlayerPrefs.SetInt (prefsKey4hTime, callCount);
 
-			if (a > 3) {
+			if (callCount > 3) {
 				Debug.Log ("DontEverRate");
 				DontEverRate ();
 			}

@@ -29,16 +29,16 @@ public class ShopUIController : MonoBehaviour {
 		shopPages [shopActivePage].SetActive (true);
 		ShopBuyButton.toVipPage = toVipPage;
 		GameObject itemInstance;
-		Vector3 position = shopPages[0].transform.position;
+		Vector3 position = shopPages[SHOP_GROUP_FREE].transform.position;
 	
 		// Page 0 holds only the free ad item; shop items start from group 1.
-		int targetPageID = 0;
+		int targetPageID = SHOP_GROUP_FREE;
 
 		itemInstance = Instantiate(freeItemAdColonyPrefab, position, Quaternion.identity) as GameObject;
 		itemInstance.GetComponent<ShopItemUI>().SetupItem(GameDataHolder.instance.adColonySettings);
-		itemInstance.transform.parent = shopPages [0].transform;
-		shopPages [0].GetComponent<PaneSwipeNew> ().panes.Add (itemInstance.transform);
-		position = shopPages [0].transform.position;
+		itemInstance.transform.parent = shopPages [SHOP_GROUP_FREE].transform;
+		shopPages [SHOP_GROUP_FREE].GetComponent<PaneSwipeNew> ().panes.Add (itemInstance.transform);
+		position = shopPages [SHOP_GROUP_FREE].transform.position;
 		targetPageID++;
 
 		// Items must come grouped by page; on a group change the position resets to that page,

@@ -43,14 +43,14 @@ public class SpotlightControl : MonoBehaviour
 		}
 	}
 	
-	public IEnumerator MoveRight(float marker = 1f)
+	public IEnumerator MoveRight(float direction = 1f)
 	{
 		float t = 0f;
 		float newRotation = 0;
 		Quaternion oldRot = _transform.rotation;
 		// end is an angle offset relative to the rotation at the start of this call, not an
 		// absolute angle.
-		float end = marker * 60;
+		float end = direction * 60;
 		
 		while (t < 1f)
 		{

@@ -9,7 +9,7 @@ public class UIAction {
 	public int openID;
 	public int closeID;
 	public string type;
-	public int positionJumper;
+	public int levelIndex;
 	public Transform caller;
 
 	public UIAction (EMainActionType action, int openID = 0, int closeID = 0, string type = "", int _positionJumper = 0, Transform caller = null) {
@@ -17,11 +17,11 @@ public class UIAction {
 		this.openID = openID;
 		this.closeID = closeID;
 		this.type = type;
-		positionJumper = _positionJumper;
+		levelIndex = _positionJumper;
 		this.caller = caller;
 	}
 
 	public int GetLevelID () {
-		return positionJumper;
+		return levelIndex;
 	}
 }

@@ -23,7 +23,7 @@ public class UITextItem {
 		textMesh = go.AddComponent<TextMesh> ();
 		textMesh.text = value;
 		// EsnapType lists its anchors in the same order as TextAnchor.
-		textMesh.anchor = (TextAnchor)(int)snap;
+		textMesh.anchor = (TextAnchor)snap;
 		Vector2 at = UIItem.Anchor (item.rect, snap);
 		go.transform.position = new Vector3 (at.x, at.y, item.GetTransform ().position.z - 0.5f);
 		go.transform.parent = item.GetTransform ();

@@ -239,13 +239,13 @@ namespace MIVEFEN.Rater.Controller {
             configReceived = true;
 
             try {
-                Dictionary<string, string> temp_data = JsonMapper.ToObject<Dictionary<string, string>>(json);
+                Dictionary<string, string> downloadedValues = JsonMapper.ToObject<Dictionary<string, string>>(json);
 
                 // Every required key must be present and non-empty, otherwise the whole downloaded
                 // config is rejected.
                 foreach (string key in requiredKeys) {
-                    if (temp_data.ContainsKey(key)) {
-                        string valueForKey = temp_data[key];
+                    if (downloadedValues.ContainsKey(key)) {
+                        string valueForKey = downloadedValues[key];
                         if (string.IsNullOrEmpty(valueForKey)) {
                             throw new Exception("No value for required key in new config: " + key);
                         }
@@ -254,7 +254,7 @@ namespace MIVEFEN.Rater.Controller {
                         throw new Exception("No required key in new config: " + key);
                     }
                 }
-                LoadValues(temp_data);
+                LoadValues(downloadedValues);
                 debugConfigValid = true;
             }
             catch (Exception) {

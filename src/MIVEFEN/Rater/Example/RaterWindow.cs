@@ -42,7 +42,7 @@ namespace MIVEFEN.Rater.Example
                     Time.timeScale = 1;
                     // The low rating takes a shorter delay and then opens the thanks popup after
                     // the window hides.
-                    StartCoroutine(DelayActivation2());
+                    StartCoroutine(DelayActivationThenThanks());
                     break;
 
                 //High
@@ -65,7 +65,7 @@ namespace MIVEFEN.Rater.Example
             gameObject.SetActive(false);
         }
 
-        IEnumerator DelayActivation2()
+        IEnumerator DelayActivationThenThanks()
         {
             yield return new WaitForSeconds(0.1f);
             RaterExample.isRaterShown = false;
